@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class InputTypeId
+{
+	//操作タイプ
+	public enum ID{
+		SWIPE,		//スワイプ
+		TAP,		//タップ
+	};
+}

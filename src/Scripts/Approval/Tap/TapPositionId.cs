@@ -1,0 +1,9 @@
+public class TapPositionId
+{
+    public enum ID
+    {
+        CENTER = 0,
+        LEFT,
+        RIGHT,
+    };
+};

@@ -1,0 +1,17 @@
+public class WeaponGachaId
+{
+    public enum ID
+    {
+        ZERO = 0,
+
+        NORMAL,
+
+        FIRE,
+        WATER,
+        EARTH,
+        LIGHT,
+        DARK,
+
+        LUCIFER,
+    };
+}

@@ -1,0 +1,13 @@
+public class WeaponTypeId
+{
+    public enum ID
+    {
+        SWORD = 0,
+        KNIFE,
+        HAMMER,
+        SPEAR,
+        BOW,
+        WAND,
+        DICE,
+    };
+};
