@@ -32,7 +32,7 @@ public class ItemSelectPanel : MonoBehaviour {
 
 		for (int i = 0; i <= MAX_ITEM_CARRY_NUM; i++) {
 			ItemId.ID itemId = Global.Instance.GetPlayerSD().GetCarryItem(i);
-			if (itemId != ItemId.ID.NON) {
+			if (itemId != ItemId.ID.ZERO) {
 				ChangeButtonLabel(i, ItemId.GetName(itemId, isEnglish));
 			} else {
 				ChangeButtonLabel(i, "ー");

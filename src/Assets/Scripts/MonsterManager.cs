@@ -75,7 +75,7 @@ public class MonsterManager : MonoBehaviour {
 			if(isGridPosOk) {
 				int encountSeed = (seed + monster.CalcPositionSeedValue());
 				MonsterId.ID monsterId = EncountMaster.GetMonsterBySpecial(encountSeed);
-				if(monsterId == MonsterId.ID.NONE) {
+				if(monsterId == MonsterId.ID.ZERO) {
 					monsterId = (dungeon == DungeonId.ID.ENDLESS) ? EncountMaster.GetMonsterByFloorType(floorType, encountSeed) : EncountMaster.GetMonsterByDungeon(dungeon, floorNum, encountSeed);
 				}
 

@@ -955,7 +955,7 @@ public class RoomManager : MonoBehaviour
 		foreach (KeyValuePair<int,FloorBlock> pair in mWallMap) {
 			int posX =pair.Key / 1000;
 			int posZ =pair.Key % 1000;
-			pair.Value.ChangeBlock(mRoomFloorTypeId, ( wlStartPosX<=posX && posX<=wlEndPosX && wlStartPosZ<=posZ && posZ<=wlEndPosZ ) ? BlockId.ID.WALLFONT : BlockId.ID.WALLREVERSE );
+			pair.Value.ChangeBlock(mRoomFloorTypeId, ( wlStartPosX<=posX && posX<=wlEndPosX && wlStartPosZ<=posZ && posZ<=wlEndPosZ ) ? BlockId.ID.WALLHALF : BlockId.ID.WALLFULL );
 		}
 	}
 

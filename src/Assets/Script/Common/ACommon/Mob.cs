@@ -19,7 +19,7 @@ public class Mob : BaseObject
 	private GameObject mBodyPic1;
 	private GameObject mBodyPic2;
 
-	private MobId.ID mMobId = MobId.ID.NONE;
+	private MobId.ID mMobId = MobId.ID.ZERO;
 	private int mCurrentPicNo;
 
 	// 基本アクション制御用
@@ -39,7 +39,7 @@ public class Mob : BaseObject
 			mBodyGroup.transform.localScale = new Vector3(1f, 1f, 1f);
 		}
 		
-		if(id == MobId.ID.NONE || id != mMobId)
+		if(id == MobId.ID.ZERO || id != mMobId)
 		{
 			mMobId = id;
 			foreach (Transform child in mBodyGroup.transform) 

@@ -253,7 +253,7 @@ public class BlacksmithMenu : MonoBehaviour
 						WeaponId.ID id; int level; int eigen;
 						if( Global.Instance.GetPlayerSD().GetCarryWeapon( index, out id, out level, out eigen ) )
 						{
-							if( id != WeaponId.ID.NONE )
+							if( id != WeaponId.ID.ZERO )
 							{
 								UpdateWeaponDetailPanel( id, level, eigen );
 								UpdateActionPanel( (index == Global.Instance.GetPlayerSD().mCurrentWeaponIndex) ? ACTION_TYPE.UPGRADE : ACTION_TYPE.BOX_IN, level );
@@ -295,7 +295,7 @@ public class BlacksmithMenu : MonoBehaviour
 						ArmorId.ID id; int level; int eigen;
 						if( Global.Instance.GetPlayerSD().GetCarryArmor( index, out id, out level, out eigen ) )
 						{
-							if( id != ArmorId.ID.NONE )
+							if( id != ArmorId.ID.ZERO )
 							{
 								UpdateArmorDetailPanel( id, level, eigen, PLAYER.GetData().mWeaponParam.mWeaponType );
 								UpdateActionPanel( (index == Global.Instance.GetPlayerSD().mCurrentArmorIndex) ? ACTION_TYPE.UPGRADE : ACTION_TYPE.BOX_IN, level );
@@ -572,7 +572,7 @@ public class BlacksmithMenu : MonoBehaviour
 					bool doAction = false;
 					if( Global.Instance.GetPlayerSD().GetCarryWeapon( mCurrentSelectIndex, out id, out level, out eigen ) )
 					{
-						if( id != WeaponId.ID.NONE )
+						if( id != WeaponId.ID.ZERO )
 						{
 							if( mBoxManager.AddWeaponData( id, level, eigen ) )
 							{
@@ -599,7 +599,7 @@ public class BlacksmithMenu : MonoBehaviour
 					bool doAction = false;
 					if( Global.Instance.GetPlayerSD().GetCarryArmor( mCurrentSelectIndex, out id, out level, out eigen ) )
 					{
-						if( id != ArmorId.ID.NONE )
+						if( id != ArmorId.ID.ZERO )
 						{
 							if( mBoxManager.AddArmorData( id, level, eigen ) )
 							{

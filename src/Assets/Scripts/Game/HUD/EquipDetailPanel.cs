@@ -156,7 +156,7 @@ public class EquipDetailPanel : MonoBehaviour
 		int printLevel = GameCalcUtil.CalcRingPrintLevel(level, paramData.mLevelInterval);
 
 		// インフォ設定
-		if (paramData.mRingId == RingId.ID.RING_NONE) {
+		if (paramData.mRingId == RingId.ID.ZERO) {
 			this.TXT_NAME.text = string.Empty;
 			this.TXT_LEVEL.text = string.Empty;
 			this.TXT_LINE1_A.text = string.Empty;

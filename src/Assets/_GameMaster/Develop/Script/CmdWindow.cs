@@ -323,6 +323,6 @@ public class CmdWindow : MonoBehaviour
 		// 操作パネルのボタン操作受付可能フラグを更新
 		this.CONTROL_PANEL.SetButtonPanelEnableFlg(!this.mCmdWindowOpenFlg || this.IsOpen(CmdWindow.CMD_WINDOW.CMD_WND_OPT_INPUT));
 
-		this.CAMERA_STAND.ChangeCameraPosition((this.mCmdWindowOpenFlg) ? (CameraStand.CAMERA_POSITION.CENTER) : (CameraStand.CAMERA_POSITION.EYE));
+		this.CAMERA_STAND.ChangeCameraPosition((this.mCmdWindowOpenFlg) ? (CameraStand.CAMERA_POSITION.COMMAND) : (CameraStand.CAMERA_POSITION.DEFAULT));
 	}
 }
