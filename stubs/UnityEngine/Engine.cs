@@ -21,7 +21,7 @@ namespace UnityEngine
         static int sBuilding;
 
         public static string SceneName { get; private set; }
-        public static bool QuitRequested { get; internal set; }
+        public static bool QuitRequested { get; set; }
         /// <summary>Everything printed: scenes, logs, sounds, URLs, ads, shares, errors.</summary>
         public static readonly List<string> Output = new List<string>();
         public static readonly List<string> Errors = new List<string>();

@@ -1,0 +1,123 @@
+// Stands in for Unity's player, which cannot run here: a console host that loads a scene, runs frames
+// and turns typed commands into the taps and keys a player would give (README: "Play").
+using System;
+using System.Globalization;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public static class Host
+{
+    public const string FIRST_SCENE = "PreTitleScene";
+
+    public static void Main(string[] args)
+    {
+        Console.OutputEncoding = System.Text.Encoding.UTF8;
+        Start(args.Length > 0 ? args[0] : FIRST_SCENE);
+        string line;
+        while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
+        {
+            if (!Run(line)) break;
+        }
+    }
+
+    /// <summary>Loads the first scene and runs its first frame.</summary>
+    public static void Start(string scene)
+    {
+        Engine.QuitRequested = false;
+        Engine.LoadScene(scene);
+        Engine.Step();
+    }
+
+    public static void Frames(int count)
+    {
+        for (int i = 0; i < count && !Engine.QuitRequested; ++i) Engine.Step();
+    }
+
+    /// <summary>Runs one typed command; false when the player quits.</summary>
+    public static bool Run(string line)
+    {
+        string[] words = line.Trim().Split((char[])null, 3, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0 || words[0].StartsWith("#")) return true;
+        Engine.Print("> " + line.Trim());
+        switch (words[0])
+        {
+            case "wait":
+                Frames((int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / Engine.FRAME_TIME));
+                break;
+            case "tap":
+                if (!Tap(words[1], words.Length > 2 ? words[2] : null)) Engine.Print("[host] no active handler " + words[1]);
+                Frames(1);
+                break;
+            case "key":
+                var key = (KeyCode)Enum.Parse(typeof(KeyCode), words[1]);
+                Input.SetKey(key, true);
+                Frames(1);
+                Input.SetKey(key, false);
+                break;
+            case "touch":
+                Touch(words[1], words.Length > 2 ? float.Parse(words[2], CultureInfo.InvariantCulture) : 0f);
+                Frames(1);
+                break;
+            case "show":
+                Show();
+                break;
+            case "pause":
+                Engine.SendPause(true);
+                Engine.SendPause(false);
+                break;
+            case "quit":
+                return false;
+            default:
+                Engine.Print("[host] commands: wait S, tap NAME [ARG], key NAME, touch down|drag DX|up, show, pause, quit");
+                break;
+        }
+        return !Engine.QuitRequested;
+    }
+
+    /// <summary>Calls the public handler NAME (or Component.NAME) on an active component, as its button would.</summary>
+    static bool Tap(string name, string arg)
+    {
+        string typeName = null;
+        int dot = name.IndexOf('.');
+        if (dot > 0) { typeName = name.Substring(0, dot); name = name.Substring(dot + 1); }
+        foreach (var mb in Engine.ActiveBehaviours())
+        {
+            if (typeName != null && mb.GetType().Name != typeName) continue;
+            var method = mb.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.Instance);
+            if (method == null || method.GetParameters().Length != (arg == null ? 0 : 1)) continue;
+            try { method.Invoke(mb, arg == null ? null : new object[] { arg }); }
+            catch (TargetInvocationException e) { Engine.Print("[error] " + e.InnerException); }
+            return true;
+        }
+        return false;
+    }
+
+    /// <summary>Pointer events on the maze's ControllPanel.</summary>
+    static void Touch(string what, float dx)
+    {
+        string handler = what == "down" ? "PointerDown" : what == "drag" ? "PointerDrag" : "PointerUp";
+        foreach (var mb in Engine.ActiveBehaviours())
+        {
+            var method = mb.GetType().GetMethod(handler, new[] { typeof(BaseEventData) });
+            if (method == null) continue;
+            method.Invoke(mb, new object[] { new PointerEventData { delta = new Vector2(dx, 0f) } });
+            return;
+        }
+        Engine.Print("[host] no active " + handler);
+    }
+
+    /// <summary>The scene's name and the text of every active Text.</summary>
+    static void Show()
+    {
+        Engine.Print("[show] " + Engine.SceneName);
+        foreach (var go in Engine.Objects)
+        {
+            var text = go.GetComponent<Text>();
+            if (text != null && go.activeInHierarchy && text.text.Length > 0)
+                Engine.Print(string.Format("  {0}{1}: {2}", go.name, text.color.a < 1f ? string.Format(" (alpha {0:F2})", text.color.a) : "",
+                    text.text.Replace("\r", "").Replace("\n", " / ")));
+        }
+    }
+}
