@@ -115,9 +115,10 @@ public static class Host
         foreach (var go in Engine.Objects)
         {
             var text = go.GetComponent<Text>();
-            if (text != null && go.activeInHierarchy && text.text.Length > 0)
-                Engine.Print(string.Format("  {0}{1}: {2}", go.name, text.color.a < 1f ? string.Format(" (alpha {0:F2})", text.color.a) : "",
-                    text.text.Replace("\r", "").Replace("\n", " / ")));
+            if (text == null || !go.activeInHierarchy || text.text.Length == 0) continue;
+            string name = go.transform.parent == null ? go.name : go.transform.parent.gameObject.name + "/" + go.name;
+            Engine.Print(string.Format("  {0}{1}: {2}", name, text.color.a < 1f ? string.Format(" (alpha {0:F2})", text.color.a) : "",
+                text.text.Replace("\r", "").Replace("\n", " / ")));
         }
     }
 }

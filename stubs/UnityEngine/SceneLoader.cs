@@ -22,7 +22,8 @@ namespace UnityEngine
         static readonly string[] AT_ROOT = { "Player" };
         // objects that start inactive: "Type.FIELD", or a type (and its subclasses) wherever it stands
         static readonly string[] INACTIVE = {
-            "CmdBase", "PopupBase", "PopupWindow.BACK_SCREEN", "TitleSceneManager.CREDIT_PANEL", "Player.GRAVE_GROUP",
+            "CmdMenu", "CmdEquip", "CmdEquipList", "CmdItemList", "CmdOption", "CmdOptInput", "CmdOptVolume", "CmdSimpleConfirm",
+            "CmdInfo", "CmdMessage", "PopupBase", "PopupWindow.BACK_SCREEN", "TitleSceneManager.CREDIT_PANEL", "Player.GRAVE_GROUP",
             "HudPanel.TUTORIAL_INFO_PANEL", "DamagePrinter.PLAYER_BAR_GROUP", "DamagePrinter.MONSTER_LIFE_BAR",
             "CmdPlayerData.TXT_HP_MAX", "CmdPlayerData.TXT_STAMINA_MAX", "BlacksmithMenu.MENU_BACK",
         };
