@@ -218,7 +218,10 @@ namespace UnityEngine
         {
             Time.time += FRAME_TIME;
             Time.frameCount++;
-            foreach (var mb in ActiveBehaviours())
+            // children before the objects that made them (the later first): a DamageText starts before its DamagePrinter hides it
+            var starting = ActiveBehaviours();
+            starting.Reverse();
+            foreach (var mb in starting)
             {
                 if (mb.mStarted || !mb.mAwoken || mb.mDestroyed || !mb.gameObject.activeInHierarchy) continue;
                 mb.mStarted = true;

@@ -128,7 +128,8 @@ namespace UnityEngine
             var placed = new Dictionary<string, GameObject>();
             foreach (var f in owner.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
-                if (f.DeclaringType.Assembly == typeof(Object).Assembly || f.GetValue(owner) != null) continue;
+                object current = f.GetValue(owner);
+                if (f.DeclaringType.Assembly == typeof(Object).Assembly || (current != null && !(current is IList && ((IList)current).Count == 0))) continue;
                 string key = f.DeclaringType.Name + "." + f.Name;
                 Type ft = f.FieldType;
                 object value;
