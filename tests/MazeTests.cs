@@ -133,7 +133,7 @@ public class MazeTests
         Dungeon.KillNearest();
         int x, z;
         Assert.False(Walker.Find(BlockId.ID.WALLFULL, out x, out z));
-        Walker.TakeStairs();
+        Walker.TakeStairs(true);
         Assert.True(Play.Find<PopupDeathMenu>().gameObject.activeInHierarchy);
         Play.Run("tap TapBackCastleButton", "wait 0.5");
         Assert.Equal("CastleScene", Engine.SceneName);

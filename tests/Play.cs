@@ -13,10 +13,15 @@ static class Play
         Host.Start(scene);
     }
 
-    /// <summary>Runs typed commands, one a line; no error may be printed on the way.</summary>
+    /// <summary>Runs typed commands, one a line; each tap must reach its handler, and no error may be printed.</summary>
     public static void Run(params string[] lines)
     {
-        foreach (string line in lines) Host.Run(line);
+        foreach (string line in lines)
+        {
+            int printed = Engine.Output.Count;
+            Host.Run(line);
+            Assert.False(Engine.Output.Skip(printed).Any(l => l.StartsWith("[host]")), line);
+        }
         Assert.Empty(Engine.Errors);
     }
 
@@ -89,7 +94,7 @@ static class Walker
     /// <summary>Steps (attacking what stands in the way) until on (x, z), or gives up after a number of taps.</summary>
     public static bool WalkTo(int x, int z, int taps = 150)
     {
-        for (int i = 0; i < taps; ++i)
+        for (int i = 0; i < taps && Global.Instance.GetPlayerSD().mStatusHpNow > 0; ++i)
         {
             if (Pos.mPosX == x && Pos.mPosZ == z) return true;
             var dir = FirstStep(x, z);
@@ -100,13 +105,14 @@ static class Walker
         return Pos.mPosX == x && Pos.mPosZ == z;
     }
 
-    /// <summary>Walks onto the stairs and accepts the confirm; the next floor is entered after the fade.</summary>
-    public static void TakeStairs()
+    /// <summary>Walks onto the stairs, then (but on the last floor) accepts the confirm; the next floor comes after the fade.</summary>
+    public static void TakeStairs(bool last = false)
     {
         int x, z;
         Assert.True(Find(BlockId.ID.STAIRS, out x, out z));
         Assert.True(WalkTo(x, z));
-        Play.Run("wait 0.3", "tap TapDown", "wait 1.5");
+        Play.Run("wait 0.3");
+        if (!last) Play.Run("tap TapDown", "wait 1.5");
     }
 }
 

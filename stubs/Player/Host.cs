@@ -86,7 +86,7 @@ public static class Host
         {
             if (typeName != null && mb.GetType().Name != typeName) continue;
             var method = mb.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.Instance);
-            if (method == null || method.GetParameters().Length != (arg == null ? 0 : 1)) continue;
+            if (method == null || method.GetParameters().Length != (arg == null ? 0 : 1) || !SceneLoader.Reachable(mb, name)) continue;
             try { method.Invoke(mb, arg == null ? null : new object[] { arg }); }
             catch (TargetInvocationException e) { Engine.Print("[error] " + e.InnerException); }
             return true;
@@ -101,7 +101,7 @@ public static class Host
         foreach (var mb in Engine.ActiveBehaviours())
         {
             var method = mb.GetType().GetMethod(handler, new[] { typeof(BaseEventData) });
-            if (method == null) continue;
+            if (method == null || !SceneLoader.Reachable(mb, handler)) continue;
             method.Invoke(mb, new object[] { new PointerEventData { delta = new Vector2(dx, 0f) } });
             return;
         }

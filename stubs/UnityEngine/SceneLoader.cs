@@ -11,7 +11,7 @@ using UnityEngine.UI;
 
 namespace UnityEngine
 {
-    static class SceneLoader
+    public static class SceneLoader
     {
         // ---- the table ----
         // A game component has one instance in a scene, whatever field names it (Player, CameraStand, CmdWindow,
@@ -71,6 +71,24 @@ namespace UnityEngine
             { "EquipSellConfirmPanel.BTN_OK", "YES" }, { "EquipSellConfirmPanel.BTN_CANCEL", "NO" },
             { "EquipActionPanel.BTN_SELL", "SELL" },
         };
+
+        // handlers wired from buttons that hang under another object of the component: a tap reaches them
+        // only while that object is active (ControllPanel hides its buttons while a command window is open)
+        static readonly Dictionary<string, string> WIRED_UNDER = new Dictionary<string, string> {
+            { "ControllPanel.TapCenter", "BUTTON_PANEL" }, { "ControllPanel.TapLeft", "BUTTON_PANEL" },
+            { "ControllPanel.TapRight", "BUTTON_PANEL" }, { "ControllPanel.TapDown", "BUTTON_PANEL" },
+            { "ControllPanel.PointerDown", "BUTTON_PANEL" }, { "ControllPanel.PointerDrag", "BUTTON_PANEL" },
+            { "ControllPanel.PointerUp", "BUTTON_PANEL" },
+        };
+
+        /// <summary>Whether a player's tap reaches the handler of an active component.</summary>
+        public static bool Reachable(MonoBehaviour target, string handler)
+        {
+            string field;
+            if (!WIRED_UNDER.TryGetValue(target.GetType().Name + "." + handler, out field)) return true;
+            var holder = target.GetType().GetField(field).GetValue(target) as GameObject;
+            return holder == null || holder.activeInHierarchy;
+        }
 
         // ---- the builder ----
         const string GAME_ASSEMBLY = "VoxelRogue"; // the game's scripts, as Unity loads Assembly-CSharp

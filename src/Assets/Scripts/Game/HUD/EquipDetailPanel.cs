@@ -178,6 +178,7 @@ public class EquipDetailPanel : MonoBehaviour
 
 		// 出荷用データ設定
 		this.mEquipLevel = printLevel;
+		this.mEquipPriceValue = printLevel;
 		this.mEquipPrice = StringConverter.Num2FullwidthStr(printLevel, true);
 		this.mEquipName = isEnglish ? paramData.mNameEng : paramData.mNameJpn;
 	}
