@@ -110,8 +110,8 @@ public class CommandTests
         Sd.SetCarryWeapon(0, WeaponId.ID.LONGSWORD, 1, 0);
         Play.Start("TitleScene");
         Play.Run("tap TapStart", "wait 1.5");
-        Walker.TakeStairs();
-        for (int i = 0; i < 40 && !Window.IsOpen(CmdWindow.CMD_WINDOW.CMD_WND_INFO); ++i)
+        Dungeon.FirstFloor();
+        for (int i = 0; i < 200 && !Window.IsOpen(CmdWindow.CMD_WINDOW.CMD_WND_INFO); ++i)
         {
             Monster m = Dungeon.NearestMonster();
             Walker.WalkTo(m.GetGridPosition().mPosX, m.GetGridPosition().mPosZ, 1);

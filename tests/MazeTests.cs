@@ -5,22 +5,12 @@ using Xunit;
 
 public class MazeTests
 {
-    const int POISON_SEED = 100000001; // a seed whose first floor has poison, wilderness and a reward spot
-
     static PlayerSaveData Sd { get { return Global.Instance.GetPlayerSD(); } }
 
     static void EnterTutorial(bool armed)
     {
         Play.NewPlayer();
         if (armed) Dungeon.Arm();
-        Play.Start("TitleScene");
-        Play.Run("tap TapStart", "wait 1.5");
-        Assert.Equal("MazeScene", Engine.SceneName);
-    }
-
-    /// <summary>Leaves the run and takes it up again from the title, as after closing the app.</summary>
-    static void Continue()
-    {
         Play.Start("TitleScene");
         Play.Run("tap TapStart", "wait 1.5");
         Assert.Equal("MazeScene", Engine.SceneName);
@@ -39,12 +29,12 @@ public class MazeTests
         string layout = Dungeon.Layout();
         Assert.NotNull(Dungeon.NearestMonster());
 
-        Continue();
+        Play.Continue();
         Assert.Equal(1, Sd.mDungeonFloorNum);
         Assert.Equal(layout, Dungeon.Layout());
 
         Sd.mDungeonFloorNum = EncountMaster.GetLastFloorNum(DungeonId.ID.TUTORIAL) + 1;
-        Continue();
+        Play.Continue();
         Assert.True(Dungeon.NearestMonster().IsBoss());
     }
 
@@ -80,7 +70,7 @@ public class MazeTests
     public void FightingKillsCountsAndShowsDamage()
     {
         EnterTutorial(true);
-        Walker.TakeStairs();
+        Dungeon.FirstFloor();
         Sd.mDropRatioBunshi = 100;
         Dungeon.KillNearest();
         Assert.True(Play.Printed("[sound]"));
@@ -104,9 +94,7 @@ public class MazeTests
     public void ADeathOpensTheResultsAndTheKingGreetsTheFallen()
     {
         EnterTutorial(false);
-        Walker.TakeStairs();
-        Sd.mDungeonSeed = POISON_SEED;
-        Continue();
+        Dungeon.FirstFloor();
         int x = -1, z = -1;
         Assert.True(Walker.Find(BlockId.ID.POISON, out x, out z));
         Sd.mStatusHpNow = 1;
@@ -129,7 +117,7 @@ public class MazeTests
     {
         EnterTutorial(true);
         Sd.mDungeonFloorNum = EncountMaster.GetLastFloorNum(DungeonId.ID.TUTORIAL) + 1;
-        Continue();
+        Play.Continue();
         Dungeon.KillNearest();
         int x, z;
         Assert.False(Walker.Find(BlockId.ID.WALLFULL, out x, out z));

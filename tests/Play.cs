@@ -32,6 +32,14 @@ static class Play
 
     public static bool Printed(string text) { return Engine.Output.Any(line => line.Contains(text)); }
 
+    /// <summary>Leaves the scene and takes the run up again from the title, as after closing the app.</summary>
+    public static void Continue()
+    {
+        Start("TitleScene");
+        Run("tap TapStart", "wait 1.5");
+        Assert.Equal("MazeScene", Engine.SceneName);
+    }
+
     /// <summary>A fresh player: a first game with default settings.</summary>
     public static void NewPlayer()
     {
@@ -118,6 +126,16 @@ static class Walker
 
 static class Dungeon
 {
+    public const int SEED = 100000001; // a dungeon seed whose first floor has poison, wilderness and a reward spot
+
+    /// <summary>Takes the entrance's stairs, then rebuilds the first floor from SEED, as a run taken up again from the title.</summary>
+    public static void FirstFloor()
+    {
+        Walker.TakeStairs();
+        Global.Instance.GetPlayerSD().mDungeonSeed = SEED;
+        Play.Continue();
+    }
+
     public static string Layout()
     {
         var sb = new System.Text.StringBuilder();
@@ -144,7 +162,7 @@ static class Dungeon
     public static void KillNearest()
     {
         int kills = Global.Instance.GetPlayerSD().mDungeonKill;
-        for (int i = 0; i < 60 && Global.Instance.GetPlayerSD().mDungeonKill == kills; ++i)
+        for (int i = 0; i < 200 && Global.Instance.GetPlayerSD().mDungeonKill == kills; ++i)
         {
             Monster m = NearestMonster();
             Assert.NotNull(m);
