@@ -121,8 +121,8 @@ namespace UnityEngine
         }
 
         /// <summary>Activates every active object of a tree built with the lifecycle held back.</summary>
-        public static void BeginBuild() { sBuilding++; }
-        public static void EndBuild(IEnumerable<GameObject> built)
+        internal static void BeginBuild() { sBuilding++; }
+        internal static void EndBuild(IEnumerable<GameObject> built)
         {
             sBuilding--;
             ActivateAll(built);
@@ -217,7 +217,6 @@ namespace UnityEngine
         public static void Step()
         {
             Time.time += FRAME_TIME;
-            Time.frameCount++;
             // children before the objects that made them (the later first): a DamageText starts before its DamagePrinter hides it
             var starting = ActiveBehaviours();
             starting.Reverse();
@@ -339,7 +338,7 @@ namespace UnityEngine
             var go = original as GameObject ?? ((Component)original).gameObject;
             var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             sBuilding++;
-            GameObject copy = CopyTree(go, map);
+            GameObject copy = CopyTree(go, map, true);
             FixReferences(map);
             if (!(parent is null)) copy.transform.SetParent(parent, false);
             if (placed) { copy.transform.position = position; copy.transform.rotation = rotation; }
@@ -350,9 +349,9 @@ namespace UnityEngine
             return original is GameObject ? copy : (Object)map[original];
         }
 
-        static GameObject CopyTree(GameObject go, Dictionary<object, object> map)
+        static GameObject CopyTree(GameObject go, Dictionary<object, object> map, bool root)
         {
-            var copy = new GameObject(go.name.EndsWith("(Clone)") || go.transform.mParent != null ? go.name : go.name + "(Clone)", true);
+            var copy = new GameObject(root ? go.name + "(Clone)" : go.name, true);
             copy.mActiveSelf = go.mActiveSelf;
             map[go] = copy;
             var t = (RectTransform)go.transform;
@@ -373,7 +372,7 @@ namespace UnityEngine
             }
             foreach (var child in go.transform.mChildren)
             {
-                var cc = CopyTree(child.gameObject, map);
+                var cc = CopyTree(child.gameObject, map, false);
                 cc.transform.mParent = ct;
                 ct.mChildren.Add(cc.transform);
             }
@@ -427,7 +426,6 @@ namespace UnityEngine
         public static float deltaTime { get { return Engine.FRAME_TIME; } }
         public static float time { get; internal set; }
         public static float realtimeSinceStartup { get { return time; } }
-        public static int frameCount { get; internal set; }
     }
 
     public enum KeyCode { None = 0, Escape = 27 }
@@ -450,7 +448,7 @@ namespace UnityEngine
         public static int height { get { return 1280; } }
     }
 
-    public enum SystemLanguage { English = 10, Japanese = 22, Unknown = 42 }
+    public enum SystemLanguage { English = 10, Japanese = 22 }
 
     public static class Application
     {

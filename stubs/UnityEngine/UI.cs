@@ -21,10 +21,7 @@ namespace UnityEngine.UI
         public Type type = Type.Simple;
     }
 
-    public class Selectable : MonoBehaviour
-    {
-        public bool interactable = true;
-    }
+    public class Selectable : MonoBehaviour { }
 
     public class Button : Selectable { }
 
