@@ -118,14 +118,28 @@ public class CommandTests
         }
         Assert.True(Window.IsOpen(CmdWindow.CMD_WINDOW.CMD_WND_INFO));
         Assert.NotEqual(string.Empty, Play.Find<CmdInfo>().TEXT_NAME.text);
+        // it stays for four steps away and closes on the fifth
+        int farX = Walker.Pos.mPosX < 9 ? 17 : 0, farZ = Walker.Pos.mPosZ < 9 ? 17 : 0;
+        Assert.True(Walker.Room.GetRoomData().IsAbleRideOnBlock(farX, farZ) || Walker.Find(BlockId.ID.STAIRS, out farX, out farZ));
+        for (int moves = 0, i = 0; moves < 5 && i < 30; ++i)
+        {
+            int before = Walker.Pos.mPosX * 100 + Walker.Pos.mPosZ;
+            Walker.WalkTo(farX, farZ, 1);
+            if (before == Walker.Pos.mPosX * 100 + Walker.Pos.mPosZ) continue;
+            Assert.Equal(++moves < 5, Window.IsOpen(CmdWindow.CMD_WINDOW.CMD_WND_INFO));
+        }
+        Assert.False(Window.IsOpen(CmdWindow.CMD_WINDOW.CMD_WND_INFO));
 
-        Window.OpenMessageByType(CmdMessage.TYPE.STAMINA_ZERO);
-        Play.Run("wait 0.5");
+        // the stamina-zero message closes on a tap, or by itself after 8 s
+        Sd.mStatusStaminaNow = 1;
+        Play.Run("touch down", "wait 0.8", "touch up", "wait 1");
         Assert.True(Window.IsOpen(CmdWindow.CMD_WINDOW.CMD_WND_MESSAGE));
         Play.Run("tap CmdMessage.TapPanel");
         Assert.False(Window.IsOpen(CmdWindow.CMD_WINDOW.CMD_WND_MESSAGE));
-        Window.OpenMessageByType(CmdMessage.TYPE.STAMINA_ZERO);
-        Play.Run("wait 8.5");
+        Sd.mStatusStaminaNow = 1;
+        Play.Run("touch down", "wait 0.8", "touch up", "wait 1");
+        Assert.True(Window.IsOpen(CmdWindow.CMD_WINDOW.CMD_WND_MESSAGE));
+        Play.Run("wait 8");
         Assert.False(Window.IsOpen(CmdWindow.CMD_WINDOW.CMD_WND_MESSAGE));
     }
 

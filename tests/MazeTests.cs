@@ -56,9 +56,10 @@ public class MazeTests
         Play.Run("touch down", "touch drag 30", "touch drag 30", "touch up", "wait 0.5");
         Assert.Equal(start.mDirection, Walker.Pos.mDirection);
 
-        int stamina = Sd.mStatusStaminaNow;
+        Sd.mStatusStaminaNow = 2; // a charged attack spends twice the weapon's level
         Play.Run("touch down", "wait 0.8", "touch up", "wait 1");
-        Assert.True(Sd.mStatusStaminaNow < stamina);
+        Assert.Equal(0, Sd.mStatusStaminaNow);
+        Assert.True(Play.Find<CmdWindow>().IsOpen(CmdWindow.CMD_WINDOW.CMD_WND_MESSAGE)); // STAMINA_ZERO
 
         // the half walls round the entrance hold the player back
         Walker.Face(DirectionId.ID.DOWN);
