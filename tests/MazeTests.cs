@@ -73,8 +73,8 @@ public class MazeTests
         EnterTutorial(true);
         Dungeon.FirstFloor();
         Sd.mDropRatioBunshi = 100;
-        Dungeon.KillNearest();
-        Assert.True(Play.Printed("[sound]"));
+        GridPositionData fell = Dungeon.KillNearest();
+        Assert.NotNull(Walker.Room.TRAP_MANAGER.GetTrapByGridPos(fell.mPosX, fell.mPosZ)); // the drop
         Assert.Contains(Play.Find<DamagePrinter>().DMG_TXT_LIST, t => t.gameObject.activeSelf);
     }
 

@@ -158,17 +158,20 @@ static class Dungeon
         return best;
     }
 
-    /// <summary>Goes at the nearest monster and hits it until it falls.</summary>
-    public static void KillNearest()
+    /// <summary>Goes at the nearest monster and hits it until it falls; returns where it fell.</summary>
+    public static GridPositionData KillNearest()
     {
         int kills = Global.Instance.GetPlayerSD().mDungeonKill;
+        var fell = new GridPositionData();
         for (int i = 0; i < 200 && Global.Instance.GetPlayerSD().mDungeonKill == kills; ++i)
         {
             Monster m = NearestMonster();
             Assert.NotNull(m);
-            Walker.WalkTo(m.GetGridPosition().mPosX, m.GetGridPosition().mPosZ, 1);
+            fell.CopyPosData(m.GetGridPosition());
+            Walker.WalkTo(fell.mPosX, fell.mPosZ, 1);
         }
         Assert.Equal(kills + 1, Global.Instance.GetPlayerSD().mDungeonKill);
+        return fell;
     }
 
     /// <summary>A player strong enough for the tutorial's monsters and boss.</summary>
