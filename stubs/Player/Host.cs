@@ -77,7 +77,7 @@ public static class Host
     }
 
     /// <summary>Calls the public handler NAME (or Component.NAME) on an active component, as its button would.</summary>
-    static bool Tap(string name, string arg)
+    static bool Tap(string name, object arg)
     {
         string typeName = null;
         int dot = name.IndexOf('.');
@@ -86,9 +86,11 @@ public static class Host
         {
             if (typeName != null && mb.GetType().Name != typeName) continue;
             var method = mb.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.Instance);
-            if (method == null || method.GetParameters().Length != (arg == null ? 0 : 1) || !SceneLoader.Reachable(mb, name)) continue;
+            var parameters = method == null ? null : method.GetParameters();
+            if (method == null || parameters.Length != (arg == null ? 0 : 1) || !SceneLoader.Reachable(mb, name)) continue;
+            if (arg != null && !parameters[0].ParameterType.IsInstanceOfType(arg)) continue;
             try { method.Invoke(mb, arg == null ? null : new object[] { arg }); }
-            catch (TargetInvocationException e) { Engine.Print("[error] " + e.InnerException); }
+            catch (TargetInvocationException e) { Engine.Error(e.InnerException); }
             return true;
         }
         return false;
@@ -98,14 +100,7 @@ public static class Host
     static void Touch(string what, float dx)
     {
         string handler = what == "down" ? "PointerDown" : what == "drag" ? "PointerDrag" : "PointerUp";
-        foreach (var mb in Engine.ActiveBehaviours())
-        {
-            var method = mb.GetType().GetMethod(handler, new[] { typeof(BaseEventData) });
-            if (method == null || !SceneLoader.Reachable(mb, handler)) continue;
-            method.Invoke(mb, new object[] { new PointerEventData { delta = new Vector2(dx, 0f) } });
-            return;
-        }
-        Engine.Print("[host] no active " + handler);
+        if (!Tap(handler, new PointerEventData { delta = new Vector2(dx, 0f) })) Engine.Print("[host] no active " + handler);
     }
 
     /// <summary>The scene's name and the text of every active Text.</summary>

@@ -32,7 +32,8 @@ namespace UnityEngine
             Console.WriteLine(line);
         }
 
-        static void Error(Exception e)
+        /// <summary>An exception from the game: printed, kept in Errors, not thrown (as Unity logs it).</summary>
+        public static void Error(Exception e)
         {
             string line = "[error] " + e;
             Errors.Add(line);

@@ -220,11 +220,6 @@ namespace UnityEngine
                 string text;
                 if (TEXTS.TryGetValue(key, out text)) ((Text)made).text = text;
                 if (type.Assembly != typeof(Object).Assembly) sToFill.Enqueue(made);
-                string carried;
-                if (CARRIES.TryGetValue(type.Name, out carried) || CARRIES.TryGetValue(key, out carried))
-                {
-                    go.AddComponent(FindType(carried));
-                }
                 if (made is Button)
                 {
                     var label = AddChild(go, "Text+Text", asset);
@@ -237,11 +232,8 @@ namespace UnityEngine
                     }
                 }
             }
-            else
-            {
-                string carried;
-                if (CARRIES.TryGetValue(key, out carried)) go.AddComponent(FindType(carried));
-            }
+            string carried;
+            if (CARRIES.TryGetValue(type.Name, out carried) || CARRIES.TryGetValue(key, out carried)) go.AddComponent(FindType(carried));
             if (Listed(INACTIVE, type, key)) go.mActiveSelf = false;
             return made != null ? (object)made : go;
         }
