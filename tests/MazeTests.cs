@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -76,6 +77,17 @@ public class MazeTests
         GridPositionData fell = Dungeon.KillNearest();
         Assert.NotNull(Walker.Room.TRAP_MANAGER.GetTrapByGridPos(fell.mPosX, fell.mPosZ)); // the drop
         Assert.Contains(Play.Find<DamagePrinter>().DMG_TXT_LIST, t => t.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void EachMonsterOfAFloorStandsOnItsOwnCellWithItsOwnHp()
+    {
+        EnterTutorial(true);
+        Dungeon.FirstFloor();
+        var monsters = Engine.Objects.Select(go => go.GetComponent<Monster>()).Where(m => m != null && m.IsEnableMonster()).ToList();
+        Assert.True(monsters.Select(m => m.GetGridPosition().mPosX * 100 + m.GetGridPosition().mPosZ).Distinct().Count() >= 2);
+        Dungeon.KillNearest();
+        Assert.Contains(monsters, m => m.IsEnableMonster() && m.GetData().mHpNow == m.GetData().mHpMax);
     }
 
     [Fact]

@@ -318,7 +318,7 @@ namespace UnityEngine
         static readonly FieldInfo[] NO_FIELDS = new FieldInfo[0];
         static readonly Dictionary<Type, FieldInfo[]> sFields = new Dictionary<Type, FieldInfo[]>();
 
-        /// <summary>The fields a copy takes over: all but the engine's own bookkeeping.</summary>
+        /// <summary>The fields a copy takes over, as Unity serialises them: the public ones (a private field keeps its initializer).</summary>
         internal static FieldInfo[] CopiedFields(Type type)
         {
             FieldInfo[] fields;
@@ -326,7 +326,7 @@ namespace UnityEngine
             var list = new List<FieldInfo>();
             for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Component) && t != typeof(Transform); t = t.BaseType)
             {
-                list.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly));
+                list.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly));
             }
             fields = list.ToArray();
             sFields[type] = fields;
@@ -367,7 +367,12 @@ namespace UnityEngine
                 cc.mGameObject = copy;
                 var b = c as Behaviour;
                 if (b != null) ((Behaviour)cc).mEnabled = b.mEnabled;
-                foreach (var f in CopiedFields(c.GetType())) f.SetValue(cc, f.GetValue(c));
+                foreach (var f in CopiedFields(c.GetType()))
+                {
+                    object v = f.GetValue(c);
+                    if (v is IList) v = v is Array ? ((Array)v).Clone() : Activator.CreateInstance(v.GetType(), v); // its own list
+                    f.SetValue(cc, v);
+                }
                 copy.mComponents.Add(cc);
                 map[c] = cc;
             }
@@ -394,16 +399,11 @@ namespace UnityEngine
                     object mapped;
                     if (map.TryGetValue(v, out mapped)) { f.SetValue(cc, mapped); continue; }
                     var list = v as IList;
-                    if (list == null || v is string) continue;
-                    bool inside = false;
-                    foreach (var item in list) if (item != null && map.ContainsKey(item)) inside = true;
-                    if (!inside) continue;
-                    IList copy = v is Array ? (IList)((Array)v).Clone() : (IList)Activator.CreateInstance(v.GetType(), list);
-                    for (int i = 0; i < copy.Count; ++i)
+                    if (list == null) continue;
+                    for (int i = 0; i < list.Count; ++i)
                     {
-                        if (copy[i] != null && map.TryGetValue(copy[i], out mapped)) copy[i] = mapped;
+                        if (list[i] != null && map.TryGetValue(list[i], out mapped)) list[i] = mapped;
                     }
-                    f.SetValue(cc, copy);
                 }
             }
         }
