@@ -86,8 +86,10 @@ public class TownTests
         Assert.Equal(90, Global.Instance.GetPlayerSD().mMoney);
         Assert.Contains("５５", castle.TXT_STATUS.text);
 
-        Play.Run("tap TapGoField", "wait 0.5");
+        Play.Run("tap TapGoField");
         Assert.Equal("FieldScene", Engine.SceneName);
+        Play.Run("tap TapCenterButton"); // the first tap on a new scene finds it started
+        Assert.Equal("CastleScene", Engine.SceneName);
     }
 
     [Fact]

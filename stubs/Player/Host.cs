@@ -47,8 +47,9 @@ public static class Host
                 Frames((int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / Engine.FRAME_TIME));
                 break;
             case "tap":
-                if (!Tap(words[1], words.Length > 2 ? words[2] : null)) Engine.Print("[host] no active handler " + words[1]);
-                Frames(1);
+                bool reached = false;
+                Engine.Step(() => reached = Tap(words[1], words.Length > 2 ? words[2] : null));
+                if (!reached) Engine.Print("[host] no active handler " + words[1]);
                 break;
             case "key":
                 var key = (KeyCode)Enum.Parse(typeof(KeyCode), words[1]);
@@ -57,8 +58,7 @@ public static class Host
                 Input.SetKey(key, false);
                 break;
             case "touch":
-                Touch(words[1], words.Length > 2 ? float.Parse(words[2], CultureInfo.InvariantCulture) : 0f);
-                Frames(1);
+                Engine.Step(() => Touch(words[1], words.Length > 2 ? float.Parse(words[2], CultureInfo.InvariantCulture) : 0f));
                 break;
             case "show":
                 Show();

@@ -215,7 +215,8 @@ namespace UnityEngine
         }
 
         // ---- frames ----
-        public static void Step()
+        /// <summary>One frame; the player's input of the frame comes after its Start calls and before its Updates, as the event system gives it.</summary>
+        public static void Step(Action input = null)
         {
             Time.time += FRAME_TIME;
             // children before the objects that made them (the later first): a DamageText starts before its DamagePrinter hides it
@@ -227,6 +228,7 @@ namespace UnityEngine
                 mb.mStarted = true;
                 Send(mb, "Start");
             }
+            if (input != null) input();
             foreach (var mb in ActiveBehaviours())
             {
                 if (mb.mStarted && !mb.mDestroyed && mb.mEnabled && mb.gameObject.activeInHierarchy) Send(mb, "Update");
