@@ -115,5 +115,38 @@ public static class Host
             Engine.Print(string.Format("  {0}{1}: {2}", name, text.color.a < 1f ? string.Format(" (alpha {0:F2})", text.color.a) : "",
                 text.text.Replace("\r", "").Replace("\n", " / ")));
         }
+        var room = Engine.FindComponent<RoomManager>();
+        if (room != null) ShowFloor(room);
+    }
+
+    /// <summary>The maze's floor, as Unity would draw it: the player's cell and facing, then a row a z from 17 down to 0.</summary>
+    static void ShowFloor(RoomManager room)
+    {
+        GridPositionData player = room.PLAYER.GetGridPosition();
+        Engine.Print(string.Format("[floor] {0},{1} facing {2}", player.mPosX, player.mPosZ, room.PLAYER.GetDirection()));
+        for (int z = 17; z >= 0; --z)
+        {
+            var row = new System.Text.StringBuilder("  ");
+            for (int x = 0; x < 18; ++x) row.Append(Cell(room, x, z, player));
+            Engine.Print(row.ToString());
+        }
+    }
+
+    /// <summary>@ the player, M a live monster, T what lies on the cell, else the block.</summary>
+    static char Cell(RoomManager room, int x, int z, GridPositionData player)
+    {
+        if (x == player.mPosX && z == player.mPosZ) return '@';
+        Monster monster = room.MONSTER_MANAGER.GetMonsterByGridPos(x, z);
+        if (monster != null && monster.IsLiveMonstger()) return 'M';
+        if (room.TRAP_MANAGER.GetTrapByGridPos(x, z) != null) return 'T';
+        switch (room.GetRoomData().GetBlock(x, z))
+        {
+            case BlockId.ID.ZERO: return ' ';
+            case BlockId.ID.BLOCK: return '.';
+            case BlockId.ID.STAIRS: return 'S';
+            case BlockId.ID.POISON: return '~';
+            case BlockId.ID.WILDERNESS: return ',';
+            default: return '#';
+        }
     }
 }
