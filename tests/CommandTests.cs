@@ -118,13 +118,14 @@ public class CommandTests
         }
         Assert.True(Window.IsOpen(CmdWindow.CMD_WINDOW.CMD_WND_INFO));
         Assert.NotEqual(string.Empty, Play.Find<CmdInfo>().TEXT_NAME.text);
-        // it stays for four steps away and closes on the fifth
+        // it stays for four steps away and closes on the fifth; a hit on a monster in the way starts the count again
         int farX = Walker.Pos.mPosX < 9 ? 17 : 0, farZ = Walker.Pos.mPosZ < 9 ? 17 : 0;
         Assert.True(Walker.Room.GetRoomData().IsAbleRideOnBlock(farX, farZ) || Walker.Find(BlockId.ID.STAIRS, out farX, out farZ));
-        for (int moves = 0, i = 0; moves < 5 && i < 30; ++i)
+        for (int moves = 0, i = 0; moves < 5 && i < 60; ++i)
         {
-            int before = Walker.Pos.mPosX * 100 + Walker.Pos.mPosZ;
+            int before = Walker.Pos.mPosX * 100 + Walker.Pos.mPosZ, stamina = Sd.mStatusStaminaNow;
             Walker.WalkTo(farX, farZ, 1);
+            if (Sd.mStatusStaminaNow < stamina) moves = 0; // a hit spends stamina
             if (before == Walker.Pos.mPosX * 100 + Walker.Pos.mPosZ) continue;
             Assert.Equal(++moves < 5, Window.IsOpen(CmdWindow.CMD_WINDOW.CMD_WND_INFO));
         }

@@ -116,8 +116,9 @@ public class MazeTests
         Play.Run("wait 2");
         Assert.Equal(0, Sd.mStatusHpNow);
         Assert.True(Play.Find<PopupDeathMenu>().gameObject.activeInHierarchy);
+        int coins = Sd.mDungeonGetCoin; // 10, and what the way to the poison held
         Play.Run("tap TapAdButton");
-        Assert.Equal(20, Sd.mDungeonGetCoin);
+        Assert.Equal(2 * coins, Sd.mDungeonGetCoin);
         Assert.True(Play.Printed("[ad] video shown"));
         Play.Run("tap TapBackCastleButton", "wait 0.5");
         Assert.Equal("CastleScene", Engine.SceneName);
