@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -102,6 +103,11 @@ public class CommandTests
         Assert.Equal(ItemId.ID.LADDER, Sd.GetCarryItem(0));
     }
 
+    static int MonstersHp()
+    {
+        return Engine.Objects.Select(go => go.GetComponent<Monster>()).Where(m => m != null).Sum(m => m.GetData().mHpNow);
+    }
+
     [Fact]
     public void InfoShowsTheMonsterHitAndMessagesClose()
     {
@@ -119,13 +125,14 @@ public class CommandTests
         Assert.True(Window.IsOpen(CmdWindow.CMD_WINDOW.CMD_WND_INFO));
         Assert.NotEqual(string.Empty, Play.Find<CmdInfo>().TEXT_NAME.text);
         // it stays for four steps away and closes on the fifth; a hit on a monster in the way starts the count again
+        foreach (var trap in Engine.Objects.Select(go => go.GetComponent<Trap>()).Where(t => t != null)) trap.SetTrapEnableFlg(false); // an item's confirm would close it
         int farX = Walker.Pos.mPosX < 9 ? 17 : 0, farZ = Walker.Pos.mPosZ < 9 ? 17 : 0;
         Assert.True(Walker.Room.GetRoomData().IsAbleRideOnBlock(farX, farZ) || Walker.Find(BlockId.ID.STAIRS, out farX, out farZ));
         for (int moves = 0, i = 0; moves < 5 && i < 60; ++i)
         {
-            int before = Walker.Pos.mPosX * 100 + Walker.Pos.mPosZ, stamina = Sd.mStatusStaminaNow;
+            int before = Walker.Pos.mPosX * 100 + Walker.Pos.mPosZ, hp = MonstersHp();
             Walker.WalkTo(farX, farZ, 1);
-            if (Sd.mStatusStaminaNow < stamina) moves = 0; // a hit spends stamina
+            if (MonstersHp() < hp) moves = 0;
             if (before == Walker.Pos.mPosX * 100 + Walker.Pos.mPosZ) continue;
             Assert.Equal(++moves < 5, Window.IsOpen(CmdWindow.CMD_WINDOW.CMD_WND_INFO));
         }
