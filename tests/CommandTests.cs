@@ -105,7 +105,7 @@ public class CommandTests
 
     static int MonstersHp()
     {
-        return Engine.Objects.Select(go => go.GetComponent<Monster>()).Where(m => m != null).Sum(m => m.GetData().mHpNow);
+        return Play.All<Monster>().Sum(m => m.GetData().mHpNow);
     }
 
     [Fact]
@@ -125,7 +125,7 @@ public class CommandTests
         Assert.True(Window.IsOpen(CmdWindow.CMD_WINDOW.CMD_WND_INFO));
         Assert.NotEqual(string.Empty, Play.Find<CmdInfo>().TEXT_NAME.text);
         // it stays for four steps away and closes on the fifth; a hit on a monster in the way starts the count again
-        foreach (var trap in Engine.Objects.Select(go => go.GetComponent<Trap>()).Where(t => t != null)) trap.SetTrapEnableFlg(false); // an item's confirm would close it
+        foreach (var trap in Play.All<Trap>()) trap.SetTrapEnableFlg(false); // an item's confirm would close it
         int farX = Walker.Pos.mPosX < 9 ? 17 : 0, farZ = Walker.Pos.mPosZ < 9 ? 17 : 0;
         Assert.True(Walker.Room.GetRoomData().IsAbleRideOnBlock(farX, farZ) || Walker.Find(BlockId.ID.STAIRS, out farX, out farZ));
         for (int moves = 0, i = 0; moves < 5 && i < 60; ++i)

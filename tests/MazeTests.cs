@@ -84,7 +84,7 @@ public class MazeTests
     {
         EnterTutorial(true);
         Dungeon.FirstFloor();
-        var monsters = Engine.Objects.Select(go => go.GetComponent<Monster>()).Where(m => m != null && m.IsEnableMonster()).ToList();
+        var monsters = Play.All<Monster>().Where(m => m.IsEnableMonster()).ToList();
         Assert.True(monsters.Select(m => m.GetGridPosition().mPosX * 100 + m.GetGridPosition().mPosZ).Distinct().Count() >= 2);
         Dungeon.KillNearest();
         Assert.Contains(monsters, m => m.IsEnableMonster() && m.GetData().mHpNow == m.GetData().mHpMax);

@@ -25,9 +25,12 @@ static class Play
         Assert.Empty(Engine.Errors);
     }
 
-    public static T Find<T>() where T : Component
+    public static T Find<T>() where T : Component { return All<T>().First(); }
+
+    /// <summary>Every component of a type in the scene, active or not.</summary>
+    public static IEnumerable<T> All<T>() where T : Component
     {
-        return Engine.Objects.Select(go => go.GetComponent<T>()).First(c => c != null);
+        return Engine.Objects.Select(go => go.GetComponent<T>()).Where(c => c != null);
     }
 
     public static bool Printed(string text) { return Engine.Output.Any(line => line.Contains(text)); }

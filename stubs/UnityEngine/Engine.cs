@@ -317,7 +317,6 @@ namespace UnityEngine
         }
 
         // ---- Instantiate ----
-        static readonly FieldInfo[] NO_FIELDS = new FieldInfo[0];
         static readonly Dictionary<Type, FieldInfo[]> sFields = new Dictionary<Type, FieldInfo[]>();
 
         /// <summary>The fields a copy takes over, as Unity serialises them: the public ones (a private field keeps its initializer).</summary>
