@@ -132,6 +132,22 @@ public class MazeTests
         EnterTutorial(true);
         Sd.mDungeonFloorNum = EncountMaster.GetLastFloorNum(DungeonId.ID.TUTORIAL) + 1;
         Play.Continue();
+
+        // the chameleon goes at a player two to five cells ahead only over a free cell, not into a wall
+        RoomData room = Walker.Room.GetRoomData();
+        int wx = -1, wz = -1;
+        for (int cx = 1; cx < 17; ++cx)
+            for (int cz = 0; cz < 18; ++cz)
+                if (!room.IsAbleRideOnBlock(cx, cz) && room.IsAbleRideOnBlock(cx - 1, cz) && room.IsAbleRideOnBlock(cx + 1, cz)) { wx = cx; wz = cz; }
+        Assert.True(wx > 0);
+        Monster boss = Dungeon.NearestMonster();
+        boss.SetGridPosXZ(wx - 1, wz);
+        boss.SetDirection(DirectionId.ID.RIGHT);
+        Walker.Room.PLAYER.SetGridPosXZ(wx + 1, wz);
+        Walker.Room.MONSTER_MANAGER.MONSTER_AI.DoTurnAction(boss);
+        Assert.Equal(wx - 1, boss.GetGridPosition().mPosX);
+        Play.Continue();
+
         Dungeon.KillNearest();
         int x, z;
         Assert.False(Walker.Find(BlockId.ID.WALLFULL, out x, out z));

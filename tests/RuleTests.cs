@@ -8,6 +8,9 @@ public class RuleTests
     {
         var sd = new PlayerSaveData();
         sd.InitPlayerSaveData();
+        sd.mMaxTakeEquipLevel = 1;
+        Assert.True(sd.UpgradeEquipWeapon()); // the lists are made on first use, an upgrade's too
+        Assert.True(sd.UpgradeEquipArmor());
         Assert.True(sd.IsExistCarryWeapon(0)); // the starting longsword
         for (int i = 1; i < 6; ++i) Assert.Equal(i, sd.AddCarryWeapon(WeaponId.ID.AXE, i, 0));
         Assert.Equal(6, sd.AddCarryWeapon(WeaponId.ID.KNIFE, 7, 0));
@@ -24,6 +27,13 @@ public class RuleTests
         Assert.False(sd.IsExistCarryWeapon(6));
         sd.GetCarryWeapon(5, out weapon, out level, out eigen);
         Assert.Equal(WeaponId.ID.BOW, weapon);
+    }
+
+    [Fact]
+    public void NumbersTurnFullwidthAndPadOnlyWithAPadGiven()
+    {
+        Assert.Equal("\u3000\u3000－１２", StringConverter.Num2FullwidthStr(-12, false, 5, "\u3000"));
+        Assert.Equal("１２", StringConverter.Num2FullwidthStr(12, false, 5));
     }
 
     [Fact]
@@ -91,5 +101,11 @@ public class RuleTests
         Assert.Equal("Hero", next.GetSystemSD().mPlayerName);
         Assert.Equal(7, next.GetSystemSD().mBgmVolume);
         Assert.Equal(1234, next.GetPlayerSD().mMoney);
+
+        // a file that holds another kind of save is not taken for the player's: a new player starts
+        string dir = UnityEngine.Application.persistentDataPath;
+        System.IO.File.Copy(dir + "/vrssd.bytes", dir + "/vrpsd.bytes", true);
+        System.IO.File.Delete(dir + "/vrpsd_bk.bytes");
+        Assert.Equal(0, new Global().GetPlayerSD().mMoney);
     }
 }

@@ -600,7 +600,9 @@ public class MonsterAi : MonoBehaviour {
 			}
 		}
 		if ( fd ) {
-			DoStepFront1( target, DirectionId.ID.UP );
+			if ( CheckFrontMove( target, DirectionId.ID.UP ) ) {
+				DoStepFront1( target, DirectionId.ID.UP );
+			}
 			return;
 		}
 		

@@ -10,7 +10,7 @@ public class StringConverter {
 			digits.Append((c == '-') ? '－' : (char)('０' + (c - '0')));
 		}
 		if (!free) {
-			while (digits.Length < width) {
+			for (int n = digits.Length; n < width; ++n) {
 				digits.Insert(0, pad);
 			}
 		}

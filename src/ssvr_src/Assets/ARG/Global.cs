@@ -142,6 +142,7 @@ public class Global {
                     new FileStream(filePath, FileMode.Open, FileAccess.Read)) {
 
                 BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new SaveDataBinder(typeof(SystemSaveData));
                 mSystemSaveData = formatter.Deserialize(fileStream) as SystemSaveData;
             }
         }
@@ -182,6 +183,7 @@ public class Global {
                     new FileStream(filePath, FileMode.Open, FileAccess.Read)) {
 
                 BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new SaveDataBinder(typeof(PlayerSaveData));
                 mPlayerSaveData = formatter.Deserialize(fileStream) as PlayerSaveData;
             }
         }

@@ -150,6 +150,7 @@ public class BoxManager
 			using (FileStream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read))
 			{
 				BinaryFormatter formatter = new BinaryFormatter();
+				formatter.Binder = new SaveDataBinder(typeof(BoxSaveData));
 				BoxSaveData saveData = formatter.Deserialize(stream) as BoxSaveData;
 				
 				saveData.CopySaveData2ManagerData(this);

@@ -306,6 +306,8 @@ public class PlayerSaveData
    */
   public bool UpgradeEquipWeapon()
   {
+    CheckCarryWeaponArray();
+
     if ((mCarryWeaponLevelArray[mCurrentWeaponIndex] < 99999) &&
       (mCarryWeaponLevelArray[mCurrentWeaponIndex] < mMaxTakeEquipLevel + 1))
     {
@@ -473,6 +475,8 @@ public class PlayerSaveData
    */
   public bool UpgradeEquipArmor()
   {
+    CheckCarryArmorArray();
+
     if ((mCarryArmorLevelArray[mCurrentArmorIndex] < 99999) &&
       (mCarryArmorLevelArray[mCurrentArmorIndex] < mMaxTakeEquipLevel + 1))
     {
