@@ -99,7 +99,7 @@ public class TownTests
         var share = Global.Instance.GetShareData();
         share.mGoCastleReason = ShareData.GO_CASTLE_REASON.DEATH;
         share.mContinueDungeon = DungeonId.ID.FOREST;
-        share.mContinueDunbeonAddLevel = 0;
+        share.mContinueDungeonAddLevel = 0;
         Play.Start("CastleScene");
         Assert.True(Play.Find<CastleSceneManager>().BTN_CONTINUE.gameObject.activeSelf);
         Play.Run("tap TapContinue", "wait 0.5");

@@ -137,7 +137,7 @@ public static class Host
     {
         if (x == player.mPosX && z == player.mPosZ) return '@';
         Monster monster = room.MONSTER_MANAGER.GetMonsterByGridPos(x, z);
-        if (monster != null && monster.IsLiveMonstger()) return 'M';
+        if (monster != null && monster.IsLiveMonster()) return 'M';
         if (room.TRAP_MANAGER.GetTrapByGridPos(x, z) != null) return 'T';
         switch (room.GetRoomData().GetBlock(x, z))
         {

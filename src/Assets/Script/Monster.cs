@@ -146,7 +146,7 @@ public class Monster : BaseObject
 		return mBossFlg;
 	}
 	
-	public bool IsLiveMonstger()
+	public bool IsLiveMonster()
 	{
 		return ((mData.mHpNow > 0) && (mDeathCount <= 0.0f));
 	}

@@ -413,10 +413,10 @@ public class CmdEquipList : CmdBase {
 	private void OpenWeaponDetail(int index) {
 		WeaponId.ID id;
 		int lvl;
-		int lock_mark;
-		bool rslt = Global.Instance.GetPlayerSD().GetCarryWeapon(index, out id, out lvl, out lock_mark);
+		int eigenvalue;
+		bool rslt = Global.Instance.GetPlayerSD().GetCarryWeapon(index, out id, out lvl, out eigenvalue);
 		if (rslt) {
-			EQUIP_DETAIL_PANEL.InitWeaponDetail(id, lvl, lock_mark);
+			EQUIP_DETAIL_PANEL.InitWeaponDetail(id, lvl, eigenvalue);
 		} else {
 			EQUIP_DETAIL_PANEL.InitWeaponDetail(WeaponId.ID.ZERO, 1, 0);
 		}
@@ -432,10 +432,10 @@ public class CmdEquipList : CmdBase {
 	private void OpenArmorDetail(int index) {
 		ArmorId.ID id;
 		int lvl;
-		int lock_mark;
-		bool rslt = Global.Instance.GetPlayerSD().GetCarryArmor(index, out id, out lvl, out lock_mark);
+		int eigenvalue;
+		bool rslt = Global.Instance.GetPlayerSD().GetCarryArmor(index, out id, out lvl, out eigenvalue);
 		if (rslt) {
-			EQUIP_DETAIL_PANEL.InitArmorDetail(id, lvl, lock_mark, PLAYER.GetData().mWeaponParam.mWeaponType);
+			EQUIP_DETAIL_PANEL.InitArmorDetail(id, lvl, eigenvalue, PLAYER.GetData().mWeaponParam.mWeaponType);
 		} else {
 			EQUIP_DETAIL_PANEL.InitArmorDetail(ArmorId.ID.ZERO, 1, 0, PLAYER.GetData().mWeaponParam.mWeaponType);
 		}

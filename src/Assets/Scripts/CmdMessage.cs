@@ -15,7 +15,7 @@ public class CmdMessage : CmdBase {
 	};
 
 	// 表示時間
-	private const float PRING_TIME = 8.0f;
+	private const float PRINT_TIME = 8.0f;
 
 	// 表示するメッセージの種類
 	public TYPE	MSG_TYPE;
@@ -47,7 +47,7 @@ public class CmdMessage : CmdBase {
 
 
 		//----- 開く前の設定 -----
-		mPrintTime = PRING_TIME;
+		mPrintTime = PRINT_TIME;
 		bool isEng = Global.Instance.IsEnglish();
 		bool warningColor = false;
 		switch (MSG_TYPE) {

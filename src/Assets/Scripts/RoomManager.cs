@@ -522,7 +522,7 @@ public class RoomManager : MonoBehaviour
 	// プレイヤーが敵に攻撃.
 	public bool AttackPlayer2Monster( Monster target, int distanceDiff )
 	{
-		if( target.IsLiveMonstger() == false ) { return false; }
+		if( target.IsLiveMonster() == false ) { return false; }
 
 		AttackParamData atkData = mPlayersAtkReserveChargeFlg?PLAYER.GetData().mChargeAttackParam:PLAYER.GetData().mNormalAttackParam;
 		// SE.
@@ -601,7 +601,7 @@ public class RoomManager : MonoBehaviour
 			{
 				Global.Instance.GetPlayerSD().mDropRatioBunshi += PLAYER.GetData().mRingData.mDropRatioAddValue;// 装備情報からドロップ率アップ上乗せ.
 			}
-			DropMonstersMement(target);
+			DropMonstersMemento(target);
 			CMD_PLAYER_DATA.SetDropRatio(Global.Instance.GetPlayerSD().mDropRatioBunshi);
 		}
 		DAMAGE_PRINTER.PrintDamage(target, DamagePrinter.DAMAGE_TYPE.NORMAL, atkData.mElemental, value,false);	// ダメージを表示.
@@ -849,7 +849,7 @@ public class RoomManager : MonoBehaviour
 			}
 			else
 			{	// 進むほうが押されたたら攻撃
-				if( atkMonster.IsLiveMonstger() )
+				if( atkMonster.IsLiveMonster() )
 				{
 					mPlayersAtkReserveDelayCount = PLAYER.DoAttack(true, Global.Instance.GetPlayerSD().IsTiredness(),PLAYER.GetData().mNormalAttackParam.mMagicMotionFlg );
 					mPlayersAtkReserveChargeFlg = false;
@@ -975,7 +975,7 @@ public class RoomManager : MonoBehaviour
 
 			// せめてもの情け.
 			Global.Instance.GetShareData().mContinueDungeon = mDungeonParam.mDungeonId;
-			Global.Instance.GetShareData().mContinueDunbeonAddLevel = Global.Instance.GetPlayerSD().mDungeonAddLevel;
+			Global.Instance.GetShareData().mContinueDungeonAddLevel = Global.Instance.GetPlayerSD().mDungeonAddLevel;
 
 			// 入門未クリアなら100%、クリア済みなら30パーセントで置いていく.
 			if( (Global.Instance.GetPlayerSD().CheckClearDungeonFlg(DungeonId.ID.TUTORIAL) == false || RandomManager.Instance.GetRand() <= 0.3f ) )
@@ -1018,7 +1018,7 @@ public class RoomManager : MonoBehaviour
 	}
 
 	// 敵を倒した時にドロップする奴.
-	private void DropMonstersMement(Monster mns)
+	private void DropMonstersMemento(Monster mns)
 	{
 		// ドロップ率の確率でドロップ品を落とす.
 		if( Global.Instance.GetPlayerSD().mDropRatioBunshi > RandomManager.Instance.GetIntRand(0,100) )

@@ -17,7 +17,7 @@ public class ShareData
 	public DungeonId.ID mContinueDungeon;
 
 	//続きから始めるダンジョンに足す階層数
-	public int mContinueDunbeonAddLevel;
+	public int mContinueDungeonAddLevel;
 
 	//王のプレゼント予定
 	public int mKingsPresentLevel;
@@ -35,7 +35,7 @@ public class ShareData
 		mFirstClearDungeon = DungeonId.ID.ZERO;
 
 		mContinueDungeon = DungeonId.ID.ZERO;
-		mContinueDunbeonAddLevel = 0;
+		mContinueDungeonAddLevel = 0;
 
 		mKingsPresentLevel = 0;
 

@@ -62,7 +62,7 @@ public class CastleSceneManager : BaseSceneManager
         // コンティニューデータ取得（フィールド初期化前にゲットしないとデータがクリアされる）
         // 情報が入っているときはコンティニューが選択できる
         mContinueDungeon = Global.Instance.GetShareData().mContinueDungeon;
-        mContinueDungeonAddLevel = Global.Instance.GetShareData().mContinueDunbeonAddLevel;
+        mContinueDungeonAddLevel = Global.Instance.GetShareData().mContinueDungeonAddLevel;
         if (mContinueDungeon != DungeonId.ID.ZERO &&
             mContinueDungeon != DungeonId.ID.TUTORIAL &&
             Global.Instance.GetShareData().mGoCastleReason == ShareData.GO_CASTLE_REASON.DEATH)
@@ -80,7 +80,7 @@ public class CastleSceneManager : BaseSceneManager
         }
         // 一応ヌルッとしておく
         Global.Instance.GetShareData().mContinueDungeon = DungeonId.ID.ZERO;
-        Global.Instance.GetShareData().mContinueDunbeonAddLevel = 0;
+        Global.Instance.GetShareData().mContinueDungeonAddLevel = 0;
 
         // 室内を更新
         BUILDING_INTERIOR.InitCastleInterior();
@@ -376,9 +376,9 @@ public class CastleSceneManager : BaseSceneManager
     /// <returns></returns>
     private int CalcHpStUpgradeCost(int nowValue)
     {
-        int krud = GameCalcUtil.CalcDigit(nowValue); // 繰り下げる数
+        int digit = GameCalcUtil.CalcDigit(nowValue); // 繰り下げる数
         int div = 1;
-        for(int i = 2; i < krud; ++i)    // 最低100からスタート
+        for(int i = 2; i < digit; ++i)    // 最低100からスタート
         {
             div *= 10;
         }

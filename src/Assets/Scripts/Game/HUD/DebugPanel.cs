@@ -29,12 +29,12 @@ public class DebugPanel : MonoBehaviour
 		// テキスト更新
 		int idx;
 		WeaponId.ID weaponId;
-		int displayBonus;
+		int weaponLevel;
 		int bonus;
 
 		// 選択武器
 		idx = Global.Instance.GetPlayerSD().mCurrentWeaponIndex;
-		Global.Instance.GetPlayerSD().GetCarryWeapon(idx, out weaponId, out displayBonus, out bonus);
+		Global.Instance.GetPlayerSD().GetCarryWeapon(idx, out weaponId, out weaponLevel, out bonus);
 
 		// 選択防具
 		idx = Global.Instance.GetPlayerSD().mCurrentArmorIndex;

@@ -129,10 +129,10 @@ public class HudPanel : MonoBehaviour
 
 		// 操作説明更新
 		bool isEnglish = Global.Instance.IsEnglish();
-		string templete = isEnglish ?
+		string template = isEnglish ?
 			"ＯＰＥＲＡＴＩＮＧ\r\n{0} ＴＡＰ：ＭＯＶＥ＆ＡＴＴＡＣＫ１\r\n{1} ←ＳＰＷＩＰＥ：ＲＯＴＡＴＥ（Ｌ）\r\n{2} →ＳＰＷＩＰＥ：ＲＯＴＡＴＥ（Ｒ）\r\n{3} ＬＯＮＧ　ＴＡＰ：ＡＴＴＡＣＫ２" :
 			"操作方法\r\n{0} 画面タップで前進・攻撃\r\n{1} ←スワイプで左回転\r\n{2} →スワイプで右回転\r\n{3} 長押しでタメ攻撃";
-		this.TXT_TUTORIAL_INFO.text = string.Format(templete,
+		this.TXT_TUTORIAL_INFO.text = string.Format(template,
 			this.mTutorialItemFlgs[(int)TUTORIAL_ITEM.TAP] ? "●" : "○",
 			this.mTutorialItemFlgs[(int)TUTORIAL_ITEM.SWIPE_LEFT] ? "●" : "○",
 			this.mTutorialItemFlgs[(int)TUTORIAL_ITEM.SWIPE_RIGHT] ? "●" : "○",

@@ -155,13 +155,13 @@ public class DamagePrinter : MonoBehaviour
 	// ダメージの表示
 	public void PrintDamage(BaseObject target, DAMAGE_TYPE type, ElementalId.ID elemental, int damage, bool recovery)
 	{
-		int lenghth = this.DMG_TXT_LIST.Count;
+		int length = this.DMG_TXT_LIST.Count;
 		DamageText pPrintTarget = null;
 
 		// まずは、非表示中のテキストを探す
-		for (int i = 0; i < lenghth; ++i)
+		for (int i = 0; i < length; ++i)
 		{
-			int id = (this.mCurrentTextIndex + i) % lenghth;
+			int id = (this.mCurrentTextIndex + i) % length;
 
 			// 表示中のものは探さない
 			if (this.DMG_TXT_LIST[id].IsEnableText()) continue;
@@ -178,7 +178,7 @@ public class DamagePrinter : MonoBehaviour
 
 		// 次の番号を用意しておく
 		this.mCurrentTextIndex++;
-		this.mCurrentTextIndex %= lenghth;
+		this.mCurrentTextIndex %= length;
 	}
 
 	// 属性と種類から使用するフォントカラーを取得する
