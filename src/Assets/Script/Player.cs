@@ -83,7 +83,7 @@ public class Player : BaseObject
 			} else {
 				rate = (rate - 0.2f) * SLOW_DOWN_RATIO;
 			}
-			rate = Mathf.Sin (3.14159265f * rate) * 0.1f;
+			rate = Mathf.Sin (Mathf.PI * rate) * 0.1f;
 			GameObjUtil.SetLocalScale (BODY_ATK_GROUP, 1.0f + rate, 1.0f - rate, 1.0f + rate);
 		}
 
@@ -470,11 +470,11 @@ public class Player : BaseObject
 			break;
 		
 		case ACTION.PONIN:
-			rate = Mathf.Sin (2.0f * 3.14159265f * mActionCount / mActionFinishCount) * 0.1f;
+			rate = Mathf.Sin (2.0f * Mathf.PI * mActionCount / mActionFinishCount) * 0.1f;
 			GameObjUtil.SetLocalScale (BODY_GROUP, 1.0f + rate, 1.0f - rate, 1.0f + rate);
 			break;
 		case ACTION.CHON:
-			rate = Mathf.Sin (2.0f * 3.14159265f * mActionCount / mActionFinishCount) * 0.1f;
+			rate = Mathf.Sin (2.0f * Mathf.PI * mActionCount / mActionFinishCount) * 0.1f;
 			GameObjUtil.SetLocalScale (BODY_GROUP, 1.0f + rate, 1.0f - rate, 1.0f + rate);
 			break;
 		
@@ -482,31 +482,31 @@ public class Player : BaseObject
 			rate = mActionCount / mActionFinishCount;
 			if (rate < 0.5f) {
 				rate *= 2.0f;
-				rate = Mathf.Sin (2.0f * 3.14159265f * rate) * 0.05f;
+				rate = Mathf.Sin (2.0f * Mathf.PI * rate) * 0.05f;
 				GameObjUtil.SetLocalScale (BODY_GROUP, 1.0f + rate, 1.0f - rate, 1.0f + rate);
 			}
 			break;
 		
 		case ACTION.HOP:
-			rate = Mathf.Sin (3.14159265f * mActionCount / mActionFinishCount) * 5.0f * 0.1f;
+			rate = Mathf.Sin (Mathf.PI * mActionCount / mActionFinishCount) * 5.0f * 0.1f;
 			GameObjUtil.SetLocalPositionY (BODY_GROUP, rate);
 			break;
 		
 		case ACTION.LANDING:
-			rate = Mathf.Sin (0.75f * 3.14159265f * (0.25f + mActionCount / mActionFinishCount)) * 5.0f * 0.25f;
+			rate = Mathf.Sin (0.75f * Mathf.PI * (0.25f + mActionCount / mActionFinishCount)) * 5.0f * 0.25f;
 			GameObjUtil.SetLocalPositionY (BODY_GROUP, rate);
 			break;
 		
 		case ACTION.STEP_FRONT1:
 			rate = mActionCount / mActionFinishCount;
-			GameObjUtil.SetLocalPositionXY (BODY_GROUP, 5f * (1.0f - rate), Mathf.Sin (3.14159265f * rate) * 5f * 0.05f);
-			rate = Mathf.Sin (2.0f * 3.14159265f * rate) * 0.075f;
+			GameObjUtil.SetLocalPositionXY (BODY_GROUP, 5f * (1.0f - rate), Mathf.Sin (Mathf.PI * rate) * 5f * 0.05f);
+			rate = Mathf.Sin (2.0f * Mathf.PI * rate) * 0.075f;
 			GameObjUtil.SetLocalScale (BODY_ATK_GROUP, 1.0f + rate, 1.0f - rate, 1.0f + rate);
 			break;
 		case ACTION.STEP_BACK1:
 			rate = mActionCount / mActionFinishCount;
-			GameObjUtil.SetLocalPositionXY (BODY_GROUP, -5f * (1.0f - rate), Mathf.Sin (3.14159265f * rate) * 5f * 0.1f);
-			rate = Mathf.Sin (2.0f * 3.14159265f * rate) * 0.075f;
+			GameObjUtil.SetLocalPositionXY (BODY_GROUP, -5f * (1.0f - rate), Mathf.Sin (Mathf.PI * rate) * 5f * 0.1f);
+			rate = Mathf.Sin (2.0f * Mathf.PI * rate) * 0.075f;
 			GameObjUtil.SetLocalScale (BODY_ATK_GROUP, 1.0f + rate, 1.0f - rate, 1.0f + rate);
 			break;
 		
@@ -514,7 +514,7 @@ public class Player : BaseObject
 		case ACTION.TURN_RIGHT:
 			rate = mActionCount / mActionFinishCount;
 			GameObjUtil.SetLocalEuler(BODY_GROUP, 0f, (1f - rate) * 90f * ((mCurrentAction == ACTION.TURN_LEFT) ? 1 : -1), 0f);
-			rate = Mathf.Sin (2.0f * 3.14159265f * rate) * 0.1f;
+			rate = Mathf.Sin (2.0f * Mathf.PI * rate) * 0.1f;
 			GameObjUtil.SetLocalScale (BODY_ATK_GROUP, 1.0f + rate, 1.0f - rate, 1.0f + rate);
 			break;
 		
@@ -522,11 +522,11 @@ public class Player : BaseObject
 			rate = mActionCount / mActionFinishCount;
 			if (rate < 0.5f) {
 				rate *= 2.0f;
-				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -1.25f * rate, Mathf.Sin (3.14159265f * rate) * 5f * 0.4f);
+				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -1.25f * rate, Mathf.Sin (Mathf.PI * rate) * 5f * 0.4f);
 				GameObjUtil.SetLocalEulerZ (WEAPON_GROUP, rate * 90f - 45f);
 			} else {
 				rate = (rate - 0.5f) * 2.0f;
-				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -1.25f * (1f - rate), Mathf.Sin (3.14159265f * rate) * 5f * 0.15f);
+				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -1.25f * (1f - rate), Mathf.Sin (Mathf.PI * rate) * 5f * 0.15f);
 				GameObjUtil.SetLocalEulerZ (WEAPON_GROUP, (1f - rate) * 45f);
 			}
 			break;
@@ -534,11 +534,11 @@ public class Player : BaseObject
 			rate = mActionCount / mActionFinishCount;
 			if (rate < 0.4f) {
 				rate *= 2.5f;
-				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -1.25f * rate, Mathf.Sin (3.14159265f * rate) * 5f * 0.05f);
+				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -1.25f * rate, Mathf.Sin (Mathf.PI * rate) * 5f * 0.05f);
 				GameObjUtil.SetLocalPositionX (WEAPON_GROUP, 5f * (0.1f - 0.3f * rate));
 			} else if (rate >= 0.5f) {
 				rate = (rate - 0.5f) * 2.0f;
-				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -1.25f * (1f - rate), Mathf.Sin (3.14159265f * rate) * 5f * 0.2f);
+				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -1.25f * (1f - rate), Mathf.Sin (Mathf.PI * rate) * 5f * 0.2f);
 				GameObjUtil.SetLocalPositionX (WEAPON_GROUP, 5f * (0.2f * (1f - rate)));
 			}
 			break;
@@ -549,15 +549,15 @@ public class Player : BaseObject
 				GameObjUtil.SetLocalEulerZ (WEAPON_GROUP, rate * -45);
 			} else if (rate < 0.5f) {
 				rate = (rate - 0.25f) * 3.33f;
-				rate = Mathf.Sin (2.0f * 3.14159265f * rate) * 0.1f;
+				rate = Mathf.Sin (2.0f * Mathf.PI * rate) * 0.1f;
 				GameObjUtil.SetLocalScale (BODY_ATK_GROUP, 1.0f + rate, 1.0f - rate, 1.0f + rate);
 			} else if (rate < MAX_CHARGE_COUNT) {
 				rate = (rate - 0.5f) * 4f;
-				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -1.25f * rate, Mathf.Sin (3.14159265f * rate) * 5f * 0.4f);
+				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -1.25f * rate, Mathf.Sin (Mathf.PI * rate) * 5f * 0.4f);
 				GameObjUtil.SetLocalEulerZ (WEAPON_GROUP, rate * 90f - 45f);
 			} else {
 				rate = (rate - MAX_CHARGE_COUNT) * 4f;
-				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -1.25f * (1f - rate), Mathf.Sin (3.14159265f * rate) * 5f * 0.15f);
+				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -1.25f * (1f - rate), Mathf.Sin (Mathf.PI * rate) * 5f * 0.15f);
 				GameObjUtil.SetLocalEulerZ (WEAPON_GROUP, (1f - rate) * 45f);
 			}
 			break;
@@ -565,11 +565,11 @@ public class Player : BaseObject
 			rate = mActionCount / mActionFinishCount;
 			if (rate < 0.25f) {
 				rate *= 4.0f;
-				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -1.25f * rate, Mathf.Sin (3.14159265f * rate) * 5f * 0.05f);
+				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -1.25f * rate, Mathf.Sin (Mathf.PI * rate) * 5f * 0.05f);
 				GameObjUtil.SetLocalPositionX (WEAPON_GROUP, 5f * (-0.4f * rate));
 			} else if (rate >= 0.5f) {
 				rate = (rate - 0.5f) * 2.0f;
-				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -1.25f * (1f - rate), Mathf.Sin (3.14159265f * rate) * 5f * 0.3f);
+				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -1.25f * (1f - rate), Mathf.Sin (Mathf.PI * rate) * 5f * 0.3f);
 				GameObjUtil.SetLocalPositionX (WEAPON_GROUP, 5f * (-0.4f * (1f - rate)));
 			}
 			break;
@@ -577,11 +577,11 @@ public class Player : BaseObject
 			rate = mActionCount / mActionFinishCount;
 			if (rate < 0.4f) {
 				rate *= 2.5f;
-				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -0.75f * rate, Mathf.Sin (3.14159265f * rate) * 5f * 0.2f);
+				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -0.75f * rate, Mathf.Sin (Mathf.PI * rate) * 5f * 0.2f);
 				GameObjUtil.SetLocalEulerZ (WEAPON_GROUP, rate * 10f);
 			} else if (rate >= 0.6f) {
 				rate = (rate - 0.6f) * 2.5f;
-				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -0.75f * (1f - rate), Mathf.Sin (3.14159265f * rate) * 5f * 0.15f);
+				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -0.75f * (1f - rate), Mathf.Sin (Mathf.PI * rate) * 5f * 0.15f);
 				GameObjUtil.SetLocalEulerZ (WEAPON_GROUP, 10f - rate * 15f);
 			}
 			break;
@@ -592,15 +592,15 @@ public class Player : BaseObject
 				GameObjUtil.SetLocalEulerZ (WEAPON_GROUP, rate * -30);
 			} else if (rate < 0.5f) {
 				rate = (rate - 0.25f) * 3.33f;
-				rate = Mathf.Sin (2.0f * 3.14159265f * rate) * 0.1f;
+				rate = Mathf.Sin (2.0f * Mathf.PI * rate) * 0.1f;
 				GameObjUtil.SetLocalScale (BODY_ATK_GROUP, 1.0f + rate, 1.0f - rate, 1.0f + rate);
 			} else if (rate < MAX_CHARGE_COUNT) {
 				rate = (rate - 0.5f) * 4f;
-				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -0.75f * rate, Mathf.Sin (3.14159265f * rate) * 5f * 0.2f);
+				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -0.75f * rate, Mathf.Sin (Mathf.PI * rate) * 5f * 0.2f);
 				GameObjUtil.SetLocalEulerZ (WEAPON_GROUP, rate * 60f - 30f);
 			} else {
 				rate = (rate - MAX_CHARGE_COUNT) * 4f;
-				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -0.75f * (1f - rate), Mathf.Sin (3.14159265f * rate) * 5f * 0.15f);
+				GameObjUtil.SetLocalPositionXY (BODY_ATK_GROUP, -0.75f * (1f - rate), Mathf.Sin (Mathf.PI * rate) * 5f * 0.15f);
 				GameObjUtil.SetLocalEulerZ (WEAPON_GROUP, (1f - rate) * 45f);
 			}
 			break;
@@ -608,14 +608,14 @@ public class Player : BaseObject
 			rate = mActionCount / mActionFinishCount;
 			if (rate < 0.5f) {
 				rate *= 2.0f;
-				GameObjUtil.SetLocalPositionXY (WEAPON_GROUP, -3.0f * rate, Mathf.Sin (3.14159265f * rate) * 5f * 0.3f);
+				GameObjUtil.SetLocalPositionXY (WEAPON_GROUP, -3.0f * rate, Mathf.Sin (Mathf.PI * rate) * 5f * 0.3f);
 				GameObjUtil.SetLocalEulerZ (WEAPON_GROUP, (1f - rate) * 60f);
-				GameObjUtil.SetLocalPositionY (BODY_ATK_GROUP, Mathf.Sin (3.14159265f * rate) * 5f * 0.2f);
+				GameObjUtil.SetLocalPositionY (BODY_ATK_GROUP, Mathf.Sin (Mathf.PI * rate) * 5f * 0.2f);
 			} else {
 				rate = (rate - 0.5f) * 2.0f;
-				GameObjUtil.SetLocalPositionXY (WEAPON_GROUP, -3.0f * (1f - rate), Mathf.Sin (3.14159265f * rate) * 5f * 0.3f);
+				GameObjUtil.SetLocalPositionXY (WEAPON_GROUP, -3.0f * (1f - rate), Mathf.Sin (Mathf.PI * rate) * 5f * 0.3f);
 				GameObjUtil.SetLocalEulerZ (WEAPON_GROUP, (1f - rate) * 60f);
-				rate = Mathf.Sin (2.0f * 3.14159265f * rate) * 0.1f;
+				rate = Mathf.Sin (2.0f * Mathf.PI * rate) * 0.1f;
 				GameObjUtil.SetLocalScale (BODY_ATK_GROUP, 1.0f + rate, 1.0f - rate, 1.0f + rate);
 			}
 			break;
@@ -623,14 +623,14 @@ public class Player : BaseObject
 			rate = mActionCount / mActionFinishCount;
 			if (rate < 0.5f) {
 				rate *= 2.0f;
-				rate = Mathf.Cos (0.5f * 3.14159265f * (rate + 0.5f)) * 0.1f;
+				rate = Mathf.Cos (0.5f * Mathf.PI * (rate + 0.5f)) * 0.1f;
 				GameObjUtil.SetLocalScale (BODY_ATK_GROUP, 1.0f + rate, 1.0f - rate, 1.0f + rate);
 			} else if (rate < MAX_CHARGE_COUNT) {
 				rate = (rate - 0.5f) * 4;
-				GameObjUtil.SetLocalPositionY (BODY_ATK_GROUP, Mathf.Sin (3.14159265f * rate) * 5f * 0.2f);
+				GameObjUtil.SetLocalPositionY (BODY_ATK_GROUP, Mathf.Sin (Mathf.PI * rate) * 5f * 0.2f);
 			} else {
 				rate = (rate - MAX_CHARGE_COUNT) * 4f;
-				rate = Mathf.Sin (2.0f * 3.14159265f * rate) * 0.1f;
+				rate = Mathf.Sin (2.0f * Mathf.PI * rate) * 0.1f;
 				GameObjUtil.SetLocalScale (BODY_ATK_GROUP, 1.0f + rate, 1.0f - rate, 1.0f + rate);
 			}
 			break;

@@ -98,12 +98,12 @@ public class ArmorId
 	//ランダムなアーマーIDを取得
 	public static ArmorId.ID GetRandomArmor(){
 		// 出現IDは暫定1～87
-		return (ID)RandomManager.Instance.GetIntRand(1, (int)ID.NUM);
+		return (ID)RandomManager.Instance.GetIntRand((int)ID.HEROARMOR, (int)ID.NUM);
 	}
 
 	//ランダムなアーマーIDを取得(Seed)
 	public static ArmorId.ID GetRandomArmorBySeed(int seed){
 		// 出現IDは暫定1～87
-		return (ID)RandomManager.Instance.GetIntRandBySeed(1, (int)ID.NUM,seed);
+		return (ID)RandomManager.Instance.GetIntRandBySeed((int)ID.HEROARMOR, (int)ID.NUM,seed);
 	}
 }

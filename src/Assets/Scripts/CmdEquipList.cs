@@ -100,7 +100,7 @@ public class CmdEquipList : CmdBase {
 		case EquipPartId.ID.WEAPON:
 			int newWeaponIdNum = (int)(PLAYER.GetData().mWeaponParam.mWeaponId);
 			for (int i = 0; i < 6; ++i) {
-				int weaponIdNum = (newWeaponIdNum + i) % 161;
+				int weaponIdNum = (newWeaponIdNum + i) % (int)WeaponId.ID.NUM;
 				Global.Instance.GetPlayerSD().SetCarryWeapon(
 						i,
 						(WeaponId.ID)weaponIdNum,
@@ -113,7 +113,7 @@ public class CmdEquipList : CmdBase {
 		case EquipPartId.ID.ARMOR:
 			int newArmorIdNum = (int)(PLAYER.GetData().mArmorParam.mArmorId);
 			for (int i = 0; i < 6; ++i) {
-				int armorIdNum = (newArmorIdNum + i) % 88;
+				int armorIdNum = (newArmorIdNum + i) % (int)ArmorId.ID.NUM;
 				Global.Instance.GetPlayerSD().SetCarryArmor(
 						i,
 						(ArmorId.ID)armorIdNum,
@@ -126,7 +126,7 @@ public class CmdEquipList : CmdBase {
 		case EquipPartId.ID.RING:
 			int ringIdNum = (int)(PLAYER.GetData().mRingData.mRingParam.mRingId);
 			for (int i = 0; i < 6; ++i) {
-				int encRingIdNum = (ringIdNum + i) % 20;
+				int encRingIdNum = (ringIdNum + i) % (int)RingId.ID.NUM;
 				Global.Instance.GetPlayerSD().SetCarryRing(
 						i,
 						(RingId.ID)encRingIdNum,

@@ -211,6 +211,6 @@ public class GameCalcUtil {
 	// ランダムな床タイプを取得する
 	public static FloorTypeId.ID GetRandomFloorType(int seed, int floorNum)
 	{
-		return (FloorTypeId.ID)RandomManager.Instance.GetIntRandBySeed (1, 8, seed+floorNum);
+		return (FloorTypeId.ID)RandomManager.Instance.GetIntRandBySeed ((int)FloorTypeId.ID.PLAIN, (int)FloorTypeId.ID.NUM, seed+floorNum);
 	}
 }

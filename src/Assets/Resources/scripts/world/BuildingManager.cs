@@ -25,7 +25,7 @@ public class BuildingManager : MonoBehaviour
 	{
 		int activeCount = 1;
 
-		for (int index = 0; index < 11; ++index) {
+		for (int index = 0; index < (int)BuildingId.ID.NUM; ++index) {
 			BuildingId.ID id = (BuildingId.ID)index;
 			
 			//prefab_buildingからインスタンス化

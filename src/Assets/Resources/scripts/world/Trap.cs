@@ -108,7 +108,7 @@ public class Trap : BaseObject
 
 	public WeaponId.ID GetTrapWeaponId() 
 	{
-		if (1 <= mTrapOption && mTrapOption < 161) {
+		if (1 <= mTrapOption && mTrapOption < (int)WeaponId.ID.NUM) {
 			return (WeaponId.ID)mTrapOption;
 		}
 		
@@ -117,7 +117,7 @@ public class Trap : BaseObject
 	
 	public ArmorId.ID GetTrapArmorId() 
 	{
-		if (1 <= mTrapOption && mTrapOption < 88) {
+		if (1 <= mTrapOption && mTrapOption < (int)ArmorId.ID.NUM) {
 			return (ArmorId.ID)mTrapOption;
 		}
 		
@@ -126,7 +126,7 @@ public class Trap : BaseObject
 	
 	public RingId.ID GetTrapRingId() 
 	{
-		if (1 <= mTrapOption && mTrapOption < 20) {
+		if (1 <= mTrapOption && mTrapOption < (int)RingId.ID.NUM) {
 			return (RingId.ID)mTrapOption;
 		}
 		
@@ -135,7 +135,7 @@ public class Trap : BaseObject
 	
 	public ItemId.ID GetTrapItemId() 
 	{
-		if (1 <= mTrapOption && mTrapOption < 11) {
+		if (1 <= mTrapOption && mTrapOption < (int)ItemId.ID.NUM) {
 			return (ItemId.ID)mTrapOption;
 		}
 		

@@ -34,7 +34,7 @@ public class TestSceneManager : BaseSceneManager
                 else
                 {
                     MonsterId.ID nextId = (MonsterId.ID)((int)MONSTER.GetData().mParam.mMonsterId + 1);
-                    if((int)nextId < 170)
+                    if((int)nextId < (int)MonsterId.ID.NUM)
                     {
                         //モンスター設定
                         MONSTER.ChangeMonster(nextId, 1, false);

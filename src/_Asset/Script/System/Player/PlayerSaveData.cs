@@ -880,7 +880,7 @@ public class PlayerSaveData
    */
   public int GetClearRecord(DungeonId.ID id)
   {
-    int size = 11;
+    int size = (int)DungeonId.ID.NUM;
 
     if (null == mClearRecordArray)
     {

@@ -21,7 +21,7 @@ public class RingStatusData
   public int mPoisonGuard;
   public int mWildernessGuard;
 
-  public int[] mElementalBonus = new int[6];
+  public int[] mElementalBonus = new int[(int)ElementalId.ID.NUM];
     
   /* --説明--
     コンストラクタ
@@ -123,19 +123,19 @@ public class RingStatusData
                mMagicGuardValue = printLevel;
                break;
            case RingId.ID.FIRERING:
-               mElementalBonus[1] = printLevel;
+               mElementalBonus[(int)ElementalId.ID.FIRE] = printLevel;
                break;
            case RingId.ID.WATERRING:
-               mElementalBonus[2] = printLevel;
+               mElementalBonus[(int)ElementalId.ID.WATER] = printLevel;
                break;
            case RingId.ID.EARTHRING:
-               mElementalBonus[3] = printLevel;
+               mElementalBonus[(int)ElementalId.ID.EARTH] = printLevel;
                break;
            case RingId.ID.LIGHTRING:
-               mElementalBonus[4] = printLevel;
+               mElementalBonus[(int)ElementalId.ID.LIGHT] = printLevel;
                break;
            case RingId.ID.DARKRING:
-               mElementalBonus[5] = printLevel;
+               mElementalBonus[(int)ElementalId.ID.DARK] = printLevel;
                break;
            default:
                 Debug.Log("hanako ring param error : " + id);
