@@ -12,7 +12,7 @@ public class GameCalcUtil {
 			value *= -1;
 		}
 
-		return (int)(Mathf.Log10 ((float)value))+1;
+		return (int)(Mathf.Log10 (value))+1;
 	}
 
 	public static int CalcWeaponPowerValue(WeaponParamData weaponParam, int weaponLevel, bool magic)

@@ -80,7 +80,7 @@ public class RoomManager : MonoBehaviour
 			}
 			else
 			{
-				mRoomFloorTypeId = mRoomFloorTypeId = GameCalcUtil.GetRandomFloorType( Global.Instance.GetPlayerSD().mDungeonSeed, (floorNum+4) / 5 );
+				mRoomFloorTypeId = GameCalcUtil.GetRandomFloorType( Global.Instance.GetPlayerSD().mDungeonSeed, (floorNum+4) / 5 );
 			}
 		}
 

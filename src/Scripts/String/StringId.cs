@@ -25,7 +25,7 @@ public class StringId
             case ID.EQUIP: return eng ? "EQUIP" : "そうび";
             case ID.SELL: return eng ? "SELL" : "うる";
 
-            default: return eng ? string.Empty : string.Empty;
+            default: return string.Empty;
         }
     }
 }

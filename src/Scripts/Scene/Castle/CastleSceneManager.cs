@@ -216,7 +216,6 @@ public class CastleSceneManager : BaseSceneManager
         if (mContinueDungeon != DungeonId.ID.ZERO)
         {
             AudioManager.Instance.PlayOneShotSe(SoundId.ID.SE_BUTTON);
-            DungeonParamData paramData = DungeonParamMaster.GetParam(mContinueDungeon);
             GoContinueDungeon(mContinueDungeon, mContinueDungeonAddLevel);              
         }
         else
@@ -385,7 +384,6 @@ public class CastleSceneManager : BaseSceneManager
         int pick = (nowValue / div) % 100;
         if(pick < 30)   // 30未満   → 1倍
         {
-            div = div;
         }
         else if(pick < 50)  // 30以上〜50未満   → 2倍
         {

@@ -54,7 +54,7 @@ public class FloorBlock : BaseObject
         GameObject prefab = Resources.Load(path) as GameObject;
         GameObject block = (GameObject)Instantiate(prefab, Vector3.zero, Quaternion.identity); 
 		block.SetActive(true);
-		block.transform.parent = (Transform)transform;
+		block.transform.parent = transform;
 		block.transform.localPosition = Vector3.zero;
 		block.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
 		block.transform.localScale = new Vector3(0.25f, 0.25f, 0.25f);

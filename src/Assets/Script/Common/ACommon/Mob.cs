@@ -33,7 +33,7 @@ public class Mob : BaseObject
 		{
 			mBodyGroup = new GameObject("BodyGroup");
 			mBodyGroup.SetActive(true);
-			mBodyGroup.transform.parent = (Transform)transform;
+			mBodyGroup.transform.parent = transform;
 			mBodyGroup.transform.localPosition = Vector3.zero;
 			mBodyGroup.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
 			mBodyGroup.transform.localScale = new Vector3(1f, 1f, 1f);

@@ -201,9 +201,9 @@ public class ControllPanel : MonoBehaviour
 				break;
 		}
 
-		if ((bool)!pDownBtn) return;
+		if (!pDownBtn) return;
 		Text pTextUI = pDownBtn.GetComponentInChildren<Text>();
-		if ((bool)!pTextUI) return;
+		if (!pTextUI) return;
 
 		bool english = Global.Instance.IsEnglish();
 
@@ -228,7 +228,7 @@ public class ControllPanel : MonoBehaviour
 		GameObject pRightBtn	= this.CENTER_POSITION_ITEMS.transform.FindChild("RightTouchPanel").gameObject;
 		GameObject pDownBtn		= this.CENTER_POSITION_ITEMS.transform.FindChild("DownTouchPanel").gameObject;
 
-		if ((bool)!pLeftBtn || (bool)!pRightBtn || (bool)!pDownBtn) return;
+		if (!pLeftBtn || !pRightBtn || !pDownBtn) return;
 
 		// 座標調整
 		int addValue = (value - 2);
@@ -247,7 +247,7 @@ public class ControllPanel : MonoBehaviour
 		RectTransform pTapRect = pDownBtn.GetComponent<RectTransform>();
 		RectTransform pFlashRect = this.IMG_DOWN_BTN_FLASH.GetComponent<RectTransform>();
 
-		if ((bool)pTapRect && (bool)pFlashRect)
+		if (pTapRect && pFlashRect)
 		{
 			pFlashRect.pivot = pTapRect.pivot;
 			pFlashRect.sizeDelta = pTapRect.sizeDelta;
@@ -264,7 +264,7 @@ public class ControllPanel : MonoBehaviour
 		GameObject pRightBtn = this.LEFT_POSITION_ITEMS.transform.FindChild("RightTouchPanel").gameObject;
 		GameObject pDownBtn = this.LEFT_POSITION_ITEMS.transform.FindChild("DownTouchPanel").gameObject;
 
-		if ((bool)!pLeftBtn || (bool)!pRightBtn || (bool)!pDownBtn) return;
+		if (!pLeftBtn || !pRightBtn || !pDownBtn) return;
 
 		// 座標・サイズ調整
 		int addValue = (value - 2);
@@ -280,7 +280,7 @@ public class ControllPanel : MonoBehaviour
 		RectTransform pTapRect = pDownBtn.GetComponent<RectTransform>();
 		RectTransform pFlashRect = this.IMG_DOWN_BTN_FLASH.GetComponent<RectTransform>();
 
-		if ((bool)pTapRect && (bool)pFlashRect)
+		if (pTapRect && pFlashRect)
 		{
 			pFlashRect.pivot = pTapRect.pivot;
 			pFlashRect.sizeDelta = pTapRect.sizeDelta;
@@ -296,7 +296,7 @@ public class ControllPanel : MonoBehaviour
 		GameObject pRightBtn = this.RIGHT_POSITION_ITEMS.transform.FindChild("RightTouchPanel").gameObject;
 		GameObject pDownBtn = this.RIGHT_POSITION_ITEMS.transform.FindChild("DownTouchPanel").gameObject;
 
-		if ((bool)!pLeftBtn || (bool)!pRightBtn || (bool)!pDownBtn) return;
+		if (!pLeftBtn || !pRightBtn || !pDownBtn) return;
 
 		// 座標・サイズ調整
 		int addValue = (value - 2);
@@ -312,7 +312,7 @@ public class ControllPanel : MonoBehaviour
 		RectTransform pTapRect = pDownBtn.GetComponent<RectTransform>();
 		RectTransform pFlashRect = this.IMG_DOWN_BTN_FLASH.GetComponent<RectTransform>();
 
-		if ((bool)pTapRect && (bool)pFlashRect)
+		if (pTapRect && pFlashRect)
 		{
 			pFlashRect.pivot = pTapRect.pivot;
 			pFlashRect.sizeDelta = pTapRect.sizeDelta;
@@ -333,7 +333,7 @@ public class ControllPanel : MonoBehaviour
 	{
 		// RectTransformを取得
 		RectTransform pRect = target.GetComponent<RectTransform>();
-		if ((bool)!pRect) return;
+		if (!pRect) return;
 
 		// 値を設定
 		pRect.sizeDelta = new Vector2(width, height);

@@ -127,8 +127,7 @@ public class MazeSceneManager : BaseSceneManager
 
         //スクリーンショットを撮る
         string fileName = "vr_ss.png";
-        string filePath = null;
-        filePath = Application.persistentDataPath + "/" + fileName;
+        string filePath = Application.persistentDataPath + "/" + fileName;
 
         Application.CaptureScreenshot(fileName);
 
