@@ -31,7 +31,7 @@ public class WallManager : MonoBehaviour {
 	public	void	InitWalls( FloorTypeId.ID floorType, BlockId.ID block )
 	{
 		if( (mFloorTypeId == floorType) && (mBlockId == block) ){
-			return;   // _comment 同じ際はスキップ
+			return;   // 同じ際はスキップ
 		}
 		mFloorTypeId	= floorType;
 		mBlockId		= block;

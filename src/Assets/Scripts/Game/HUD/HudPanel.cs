@@ -55,14 +55,12 @@ public class HudPanel : MonoBehaviour
 
 		paramData = DungeonParamMaster.GetParam(dungeon);
 		if (floorNum > 0) {
-			//格式化字符串
             string template = isEnglish ? "{0} Ｂ{1}" : "{0} 地下{1}階";
             TXT_FLOOR_INRO.text = string.Format(template,
 				isEnglish ? paramData.mNameEng : paramData.mNameJpn,
 				StringConverter.Num2FullwidthStr(floorNum, true));
 		}
 		else {
-			//格式化字符串
             string template = isEnglish ? "{0}" : "{0} 入口";
             TXT_FLOOR_INRO.text = string.Format(template,
 				isEnglish ? paramData.mNameEng : paramData.mNameJpn);
@@ -76,7 +74,6 @@ public class HudPanel : MonoBehaviour
 		MonsterParamData paramData;
 
 		paramData = MonsterParamMaster.GetParam(boss);
-		//格式化字符串
         string template = "vs{0}";
         TXT_FLOOR_INRO.text = string.Format(template,
 			isEnglish ? paramData.mNameEng : paramData.mNameJpn);

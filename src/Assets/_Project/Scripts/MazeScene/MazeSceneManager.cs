@@ -74,7 +74,6 @@ public class MazeSceneManager : BaseSceneManager
         }
     }
 
-    //---------虚仮リファクチャ用---------
     public void DoInput(DirectionId.ID dir)
     {
         if (mState != STATE.PLAY)
